@@ -3,21 +3,15 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using vxg;
-using APToolkitNET;
 
-using AxGSTDWGLib;
 
-using C1.Win.C1FlexGrid;
 using System.Drawing;
 using System.Text.RegularExpressions;
-using LorraRex.Classes;
 
-using Lorrarex.Classes;
 
 namespace LorraRex
 {
-	public partial class ExceptionLoader : System.ComponentModel.Component
+	public partial class QSRC : System.ComponentModel.Component
 	{
 		/// <summary>
 		/// Builds the deviation list for valve reports. It checks each parameter against its own

@@ -1,5 +1,4 @@
 using System;
-using QuoteDB;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Xml.XPath;

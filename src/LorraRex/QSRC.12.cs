@@ -3,11 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using APToolkitNET;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using MNSSEL;
-using GSTDWGLib;
 namespace LorraRex
 {
     public partial class QSRC : Component

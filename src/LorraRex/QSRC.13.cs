@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 
-using C1.Win.C1FlexGrid;
 using System.Diagnostics;
 
 namespace LorraRex

@@ -3,12 +3,8 @@ using System.Data.OleDb;
 using System.Data.Common;
 using System.Data;
 using System.Windows.Forms;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using DB_Utils;
 using System.ComponentModel;
 using Microsoft.Win32;
-using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
 using C1.Win.C1Input;
 

@@ -7,34 +7,11 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Security.Principal;
 
-using CrystalDecisions.CrystalReports;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using C1.Win.C1Ribbon;
 using C1.Win.C1Input;
 
-using VREXCA;
-using VSOO;
-using VCOL;
-using GPS5;
-using vxg;
-using SYGL;
-using XMLFN;
-using CustomExceptionHandler;
-using GEV;
-using DOC;
-using VIP;
-using CostCal;
-using VRCC;
-using APToolkitNET;
-using VUT;
-using CGY;
-using QLPVC;
-using ContainerIDSpace;
 
 
-using System.Windows.Automation;
-using VQRCode;
 
 namespace LorraRex
 {	

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Security.Permissions;
-using Shell32;
 
 using System.Data.Common;
 
@@ -18,7 +17,7 @@ namespace LorraRex
     {
         public enum Moads { print = 0, preview = 1, export_pdf = 2, export_word = 3 };
 
-        private static DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.OleDb");
+        private static DbProviderFactory factory = OleDbFactory.Instance;
         #region Factory Qulity Plan Structures
         public struct FactoryQPlan
         {

@@ -5,7 +5,6 @@ using System.Security;
 using System.Windows.Forms;
 using System.Windows;
 using System.Data.OleDb;
-using APToolkitNET;
 
 
 namespace LorraRex
@@ -14,7 +13,7 @@ namespace LorraRex
     /// Holds only nested record layouts used to build quote reports. The component itself has no
     /// members of its own.
     /// </summary>
-    public class QSRC : System.ComponentModel.Component
+    public partial class QSRC : System.ComponentModel.Component
     {
 
         #region Structures

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data;
-using APToolkitNET;
 using System.Globalization;
 namespace LorraRex
 {

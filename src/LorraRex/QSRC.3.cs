@@ -4,7 +4,6 @@ using System.Collections;
 using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics; // Process
-using vxg.vxLib;
 
 namespace LorraRex
 {

@@ -8,13 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel.Design;
-using VQRCodeGen;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using AxMNSSEL;
-using vxg;
 using C1.Win.C1Input;
-using C1.Win.C1FlexGrid;
 
 namespace LorraRex
 {

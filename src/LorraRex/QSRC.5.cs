@@ -1,7 +1,4 @@
 using System;
-using AptkChart;
-using AptkCore;
-using AptkNet;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
@@ -10,8 +7,6 @@ using System.Data.OleDb;
 using System.Drawing.Printing;
 using System.Collections;
 using System.Data.SqlClient;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 namespace LorraRex
 {
     public partial class QSRC : Component
@@ -788,7 +783,7 @@ namespace LorraRex
                 if (m_currentline.product == "1") LoadCvComponentCharges(szline);
                 if (m_currentline.product == "2") LoadLvComponentCharges(szline);
                 if (m_currentline.product == "10") LoadReguComponentCharges(szline);
-                if (m_currentline.product == "32") LoadMooneyComponentCharges(szline);
+                if (m_currentline.product == "32") LoadIxvavanComponentCharges(szline);
                 if (m_currentline.product != "1" && m_currentline.product != "2" && m_currentline.product != "10" && m_currentline.product != "32") LoadAccyItemComponentCharges(szline);
 
             }

@@ -4,11 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms; 
 using System.Xml.XPath;
-using DBData;
-using vxg;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using VQRCodeGen;
 
 
 namespace LorraRex

@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data.SqlTypes;
-using SWR;
 
 
-using SW;
 using System.Data.SqlClient;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 
 namespace LorraRex
