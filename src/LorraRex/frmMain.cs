@@ -1,4 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace LorraRex
@@ -7,18 +12,37 @@ namespace LorraRex
     {
         private System.ComponentModel.IContainer components = null;
         private Label lblUsage;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem mnuFile;
+        private ToolStripMenuItem mnuOpen;
+        private ToolStripMenuItem mnuPreferences;
+        private ToolStripMenuItem mnuExit;
+        private Label lblHeader;
+        private ListView lvLines;
+        private ComboBox cboView;
+        private ListView lvData;
+        private OpenFileDialog dlgOpen;
+        private SplitContainer splitContainer1;
+        public QSRC m_qsrc;
         private string[] m_args = new string[0];
+        private string m_sFile = "";
+        private int m_iTheme;
 
         public frmMain()
         {
             InitializeComponent();
+            m_qsrc = new QSRC();
+            ReadPreferences();
         }
 
         /// <summary>
         /// Help mode: the window lists the command-line forms that Program.cs accepts.
         /// </summary>
-        public frmMain(string sHelp) : this()
+        public frmMain(string sHelp)
         {
+            InitializeComponent();
+            menuStrip1.Visible = false;
+            splitContainer1.Visible = false;
             lblUsage.Text = "Usage:\r\n"
                 + "  LorraRex                     opens the main window\r\n"
                 + "  LorraRex /?                  shows this help\r\n"
@@ -29,15 +53,176 @@ namespace LorraRex
         }
 
         /// <summary>
-        /// args[0] is the quote file and args[1], when given, the mode.
+        /// args[0] is the quote, opened when the window loads; args[1], when given, is the mode.
+        /// A mode other than 0 is silent: no window, the quote and every line are loaded, and the
+        /// process exits with 0 (the code's own handlers log a failure and exit with 7).
         /// </summary>
         public frmMain(string[] args) : this()
         {
             m_args = args;
+            if (args.Length > 1)
+                int.TryParse(args[1], out m_qsrc.iAppMode);
+            if (m_qsrc.iAppMode != 0)
+            {
+                m_qsrc.notifyIcon1.Visible = true;
+                m_qsrc.sVNXFile = args[0];
+                m_qsrc.sPrintStartTime = DateTime.Now.ToString();
+                if (!OpenQuote(args[0]))
+                    Environment.Exit(7);
+                foreach (QSRC.typeCO_LINE line in m_qsrc.m_CO_LINES)
+                    m_qsrc.LoadLine(line.lineno);
+                m_qsrc.notifyIcon1.Visible = false;
+                Environment.Exit(0);
+            }
         }
 
         public frmMain(string sFile, string sMode) : this(new string[] { sFile, sMode })
         {
+        }
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            if (m_args.Length > 0)
+                OpenQuote(m_args[0]);
+        }
+
+        /// <summary>
+        /// Opens the quote, sets QSRC's language from it (CONTRACT_LANG_ID, 1 when it is 0), and
+        /// shows its header and lines.
+        /// </summary>
+        private bool OpenQuote(string sFile)
+        {
+            if (!m_qsrc.LoadFile(sFile))
+                return false;
+            m_sFile = sFile;
+            long language;
+            long.TryParse(m_qsrc.m_CO.CONTRACT_LANG_ID, out language);
+            m_qsrc.SetLanguageID(language == 0 ? 1 : language);
+            lblHeader.Text = "Quote " + m_qsrc.m_CO.quoteno + " rev " + m_qsrc.m_CO.quoterev + "   " + m_qsrc.m_CO.quotedate
+                + "   PO " + m_qsrc.m_CO.custpo + "\r\n" + m_qsrc.m_CUSTOMER.name + ", " + m_qsrc.m_CUSTOMER.address1 + ", "
+                + m_qsrc.m_CUSTOMER.city + ", " + m_qsrc.m_CUSTOMER.country + "   Contact: " + m_qsrc.m_CUSTOMER.contact;
+            lvLines.Items.Clear();
+            foreach (QSRC.typeCO_LINE line in m_qsrc.m_CO_LINES)
+                lvLines.Items.Add(new ListViewItem(new string[] { line.lineno, line.product, line.description, line.qty }));
+            lvData.Clear();
+            Text = "LorraRex - " + Path.GetFileName(sFile);
+            return true;
+        }
+
+        private void mnuOpen_Click(object sender, EventArgs e)
+        {
+            if (dlgOpen.ShowDialog(this) == DialogResult.OK)
+                OpenQuote(dlgOpen.FileName);
+        }
+
+        private void lvLines_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvLines.SelectedItems.Count == 1)
+            {
+                m_qsrc.LoadLine(lvLines.SelectedItems[0].Text);
+                ShowLineView();
+            }
+        }
+
+        private void cboView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvLines.SelectedItems.Count == 1)
+                ShowLineView();
+        }
+
+        /// <summary>
+        /// Shows what LoadLine filled for the selected line, as chosen in cboView.
+        /// </summary>
+        private void ShowLineView()
+        {
+            IEnumerable[] lists = { m_qsrc.m_CONFIG, m_qsrc.m_CurrentComponentPrices, m_qsrc.m_ItemNotes,
+                m_qsrc.m_ExceptionArray, m_qsrc.m_Revisions, m_qsrc.m_TRS_Data };
+            ShowList(lists[cboView.SelectedIndex]);
+        }
+
+        /// <summary>
+        /// Fills lvData with one row per item and one column per public field of its type; a keyed
+        /// list shows its key first, and an item without fields shows itself.
+        /// </summary>
+        private void ShowList(IEnumerable list)
+        {
+            lvData.BeginUpdate();
+            lvData.Clear();
+            foreach (object entry in list)
+            {
+                object item = entry is DictionaryEntry ? ((DictionaryEntry)entry).Value : entry;
+                FieldInfo[] fields = item.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
+                if (lvData.Columns.Count == 0)
+                {
+                    if (entry is DictionaryEntry)
+                        lvData.Columns.Add("Key", 200);
+                    foreach (FieldInfo field in fields)
+                        lvData.Columns.Add(field.Name, 110);
+                    if (fields.Length == 0)
+                        lvData.Columns.Add("Value", 300);
+                }
+                List<string> cells = new List<string>();
+                if (entry is DictionaryEntry)
+                    cells.Add(((DictionaryEntry)entry).Key.ToString());
+                foreach (FieldInfo field in fields)
+                    cells.Add(Convert.ToString(field.GetValue(item)));
+                if (fields.Length == 0)
+                    cells.Add(item.ToString());
+                lvData.Items.Add(new ListViewItem(cells.ToArray()));
+            }
+            lvData.EndUpdate();
+        }
+
+        private void mnuPreferences_Click(object sender, EventArgs e)
+        {
+            Preferences pref = new Preferences();
+            pref.sVNXPath = m_sFile == "" ? "" : Path.GetDirectoryName(Path.GetFullPath(m_sFile));
+            pref.iTheme = m_iTheme;
+            pref.ShowDialog(this);
+            pref.Dispose();
+            ReadPreferences();
+        }
+
+        /// <summary>
+        /// The theme for Preferences and the ValidForOrder setting, which getITPValidFor reads.
+        /// </summary>
+        private void ReadPreferences()
+        {
+            int.TryParse(GetPreference("Theme"), out m_iTheme);
+            m_qsrc.sValidForOrder = GetPreference("ValidForOrder").Split(',');
+        }
+
+        /// <summary>
+        /// A setting (category 'S') from ValspeQ.vul, or "" when the file or the row is missing.
+        /// </summary>
+        private string GetPreference(string sAttribName)
+        {
+            string sValue = "";
+            OleDbConnection vulconn = new OleDbConnection();
+            vulconn.ConnectionString = "Provider = Microsoft.JET.OLEDB.4.0;Data Source = " + Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\ValspeQ.vul";
+            try
+            {
+                vulconn.Open();
+                OleDbCommand cmdPREF = new OleDbCommand("SELECT ATTRIBVALUE FROM PRINT_PREFERENCE WHERE ATTRIBNAME = ? AND ATTRIBCATEGORY = 'S'", vulconn);
+                cmdPREF.Parameters.AddWithValue("@ATTRIBNAME", sAttribName);
+                OleDbDataReader rsPREF = cmdPREF.ExecuteReader();
+                while (rsPREF.Read())
+                {
+                    sValue = rsPREF.GetValue(0).ToString();
+                }
+                rsPREF.Close();
+                cmdPREF.Dispose();
+            }
+            catch (OleDbException)
+            {
+            }
+            vulconn.Dispose();
+            return sValue;
+        }
+
+        private void mnuExit_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -52,6 +237,21 @@ namespace LorraRex
         private void InitializeComponent()
         {
             lblUsage = new Label();
+            menuStrip1 = new MenuStrip();
+            mnuFile = new ToolStripMenuItem();
+            mnuOpen = new ToolStripMenuItem();
+            mnuPreferences = new ToolStripMenuItem();
+            mnuExit = new ToolStripMenuItem();
+            lblHeader = new Label();
+            splitContainer1 = new SplitContainer();
+            lvLines = new ListView();
+            cboView = new ComboBox();
+            lvData = new ListView();
+            dlgOpen = new OpenFileDialog();
+            menuStrip1.SuspendLayout();
+            splitContainer1.Panel1.SuspendLayout();
+            splitContainer1.Panel2.SuspendLayout();
+            splitContainer1.SuspendLayout();
             SuspendLayout();
             // 
             // lblUsage
@@ -61,15 +261,106 @@ namespace LorraRex
             lblUsage.Name = "lblUsage";
             lblUsage.Visible = false;
             // 
+            // menuStrip1
+            // 
+            menuStrip1.Items.AddRange(new ToolStripItem[] { mnuFile });
+            menuStrip1.Name = "menuStrip1";
+            // 
+            // mnuFile
+            // 
+            mnuFile.DropDownItems.AddRange(new ToolStripItem[] { mnuOpen, mnuPreferences, mnuExit });
+            mnuFile.Name = "mnuFile";
+            mnuFile.Text = "&File";
+            // 
+            // mnuOpen
+            // 
+            mnuOpen.Name = "mnuOpen";
+            mnuOpen.Text = "&Open...";
+            mnuOpen.Click += new EventHandler(mnuOpen_Click);
+            // 
+            // mnuPreferences
+            // 
+            mnuPreferences.Name = "mnuPreferences";
+            mnuPreferences.Text = "&Preferences...";
+            mnuPreferences.Click += new EventHandler(mnuPreferences_Click);
+            // 
+            // mnuExit
+            // 
+            mnuExit.Name = "mnuExit";
+            mnuExit.Text = "E&xit";
+            mnuExit.Click += new EventHandler(mnuExit_Click);
+            // 
+            // lblHeader
+            // 
+            lblHeader.Dock = DockStyle.Top;
+            lblHeader.Name = "lblHeader";
+            lblHeader.Size = new System.Drawing.Size(800, 36);
+            // 
+            // splitContainer1
+            // 
+            splitContainer1.Dock = DockStyle.Fill;
+            splitContainer1.Name = "splitContainer1";
+            splitContainer1.Orientation = Orientation.Horizontal;
+            splitContainer1.Panel1.Controls.Add(lvLines);
+            splitContainer1.Panel2.Controls.Add(lvData);
+            splitContainer1.Panel2.Controls.Add(cboView);
+            splitContainer1.Size = new System.Drawing.Size(800, 500);
+            splitContainer1.SplitterDistance = 180;
+            // 
+            // lvLines
+            // 
+            lvLines.CheckBoxes = true;
+            lvLines.Columns.Add("Line", 60);
+            lvLines.Columns.Add("Product", 70);
+            lvLines.Columns.Add("Description", 400);
+            lvLines.Columns.Add("Qty", 60);
+            lvLines.Dock = DockStyle.Fill;
+            lvLines.FullRowSelect = true;
+            lvLines.HideSelection = false;
+            lvLines.MultiSelect = false;
+            lvLines.Name = "lvLines";
+            lvLines.View = View.Details;
+            lvLines.SelectedIndexChanged += new EventHandler(lvLines_SelectedIndexChanged);
+            // 
+            // cboView
+            // 
+            cboView.Dock = DockStyle.Top;
+            cboView.DropDownStyle = ComboBoxStyle.DropDownList;
+            cboView.Items.AddRange(new object[] { "Configuration", "Price breakdown", "Notes", "Deviations", "Revisions", "TRS data" });
+            cboView.Name = "cboView";
+            cboView.SelectedIndex = 0;
+            cboView.SelectedIndexChanged += new EventHandler(cboView_SelectedIndexChanged);
+            // 
+            // lvData
+            // 
+            lvData.Dock = DockStyle.Fill;
+            lvData.FullRowSelect = true;
+            lvData.Name = "lvData";
+            lvData.View = View.Details;
+            // 
+            // dlgOpen
+            // 
+            dlgOpen.Filter = "Quote files (*.vnx)|*.vnx";
+            // 
             // frmMain
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(800, 560);
+            ClientSize = new System.Drawing.Size(900, 620);
+            Controls.Add(splitContainer1);
+            Controls.Add(lblHeader);
             Controls.Add(lblUsage);
+            Controls.Add(menuStrip1);
+            MainMenuStrip = menuStrip1;
             Name = "frmMain";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "LorraRex";
+            Load += new EventHandler(frmMain_Load);
+            menuStrip1.ResumeLayout(false);
+            menuStrip1.PerformLayout();
+            splitContainer1.Panel1.ResumeLayout(false);
+            splitContainer1.Panel2.ResumeLayout(false);
+            splitContainer1.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
         }

@@ -74,20 +74,28 @@ namespace LorraRex.Tests
         }
 
         /// <summary>
-        /// Runs the action and answers each message box it shows (as Cancel), returning their texts.
+        /// Runs the action and answers each message box it shows, returning their texts; a modal
+        /// dialog it opens is handed to the test's dialog action.
         /// </summary>
-        public static List<string> Answering(Action action)
+        public static List<string> Answering(Action action, DialogResult answer = DialogResult.Cancel, Action<Form> dialog = null)
         {
             List<string> texts = new List<string>();
+            List<Form> seen = new List<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.OfType<Form>().ToList())
                 {
-                    if (form.GetType().Name != "MessageBoxForm")
-                        continue;
-                    texts.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
-                    form.Close();
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        texts.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                        form.DialogResult = answer;
+                    }
+                    else if (dialog != null && form.Modal && !seen.Contains(form))
+                    {
+                        seen.Add(form);
+                        form.BeginInvoke(dialog, form);
+                    }
                 }
             };
             timer.Start();
