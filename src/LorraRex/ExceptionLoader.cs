@@ -199,7 +199,7 @@ namespace LorraRex
                 CheckCustom("Special.Solenoid.bVoltage", "Solenoid.svsVoltage", "Voltage", ref Table);
                 CheckCustom("Special.Solenoid.bValveSize", "Solenoid.svsValveSize", "Solenoid Valve Size", ref Table);
                 CheckCustom("Special.Solenoid.bRatedCv", "Solenoid.svsRatedCv", "Solenoid Valve Cv", ref Table);
-                CheckCustom("Special.Solenoid.bMaxShutoff", "Solenoid.svsMaxAllow", "Max Shutoff", ref Table);
+                CheckCustom("Special.Solenoid.bMaxShutoff", "Solenoid.svsMaxShutoff", "Max Shutoff", ref Table);
                 CheckCustom("Special.Solenoid.bAirConnection", "Solenoid.svsAirConnection", "Air Connection", ref Table);
                 CheckCustom("Special.Solenoid.bElecConnection", "Solenoid.svsElecConnection", "Electrical Connection", ref Table);
                 CheckCustom("Special.Solenoid.bModel", "Solenoid.svsModel", "Model", ref Table);

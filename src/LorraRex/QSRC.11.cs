@@ -530,7 +530,7 @@ namespace LorraRex
 				typeCONFIG cor = (typeCONFIG)m_CONFIG[parmname];
 				if  ((cor.paramvalue != cor.deci1.ToString()) && (cor.paramvalue != "") && (cor.paramvalue != ".") && (cor.paramvalue != ","))
 				{
-					return Convert.ToDouble(cor.deci1);
+					return Convert.ToDouble(cor.paramvalue);
 				}
 				else
 				{

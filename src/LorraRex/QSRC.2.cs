@@ -351,22 +351,21 @@ namespace LorraRex
                 cmd.Parameters.AddWithValue("?", Convert.ToDouble(szline, CultureInfo.InvariantCulture));
                 this.m_TRS_Data.Clear();
                 OleDbDataReader rd;
-                bool flag = false;
+                int nTables = 0;
                 DataTable newdt = new DataTable();
                 // ItemArray[2] of the OleDb Tables schema is the table name. The query runs only
-                // if one of the two tables exists, so files without them give an empty list
-                // instead of an error.
+                // if both tables exist, so files without them give an empty list instead of an
+                // error.
                 newdt = m_vnxconn.GetSchema("Tables");
                 foreach (DataRow row in newdt.Rows)
                 {
                     if (row.ItemArray[2].ToString() == "QUOTE_TRS_HEADER" || row.ItemArray[2].ToString() == "QUOTE_TRS_DETAIL")
                     {
-                        flag = true;
-                        break;
+                        nTables++;
                     }
                 }
                 typeTRS nerType;
-                if (flag == true)
+                if (nTables == 2)
                 {
                     rd = cmd.ExecuteReader();
                     while (rd.Read())

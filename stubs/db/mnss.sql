@@ -1,5 +1,5 @@
 -- Stand-in for MNSS.mdb, the Jet master database of translations, quality plans and inspection and
--- test plan options (see quote.sql for the column types). Language 1 is English, 2 German.
+-- test plan options (see quote.sql for the column types). Language 1 is English, 2 French.
 CREATE TABLE NOTETYPE_LNG (NOTE_TYPE_ID LONG, LANGUAGE_ID LONG, NOTE_TYPE TEXT COLLATE NOCASE);
 CREATE TABLE SUBNOTETYPE_LNG (SUB_NOTE_TYPE_ID LONG, LANGUAGE_ID LONG, SUB_NOTE_TYPE TEXT COLLATE NOCASE);
 CREATE TABLE QPLANS_LNG (QUALITY_PLAN_ID LONG, LANGUAGE_ID LONG, TITLE TEXT COLLATE NOCASE, DESCRIPTION TEXT COLLATE NOCASE, FACTORY_PROCEDURE TEXT COLLATE NOCASE, CONFORMS TEXT COLLATE NOCASE, QPREF TEXT COLLATE NOCASE);
@@ -36,4 +36,14 @@ CREATE TABLE FLUID_M (FLUID_ID LONG, FLUID_TYPE_ID LONG);
 INSERT INTO PARM_LANGUAGE_L VALUES
   ('Parameters.Body.sBodyMaterial', 'Parameters.Body.iBodyMaterial', 'MATERIAL_LNG', 'MATERIAL_ID', 'MATERIAL',
    'Parameters.Specials.bBodyMaterial', 'Parameters.Body.bGenericMaterial', -1);
-INSERT INTO MATERIAL_LNG VALUES (12, 1, 'ASTM A216 WCB', 'Carbon steel'), (12, 2, 'ASTM A216 WCB', 'Kohlenstoffstahl');
+INSERT INTO MATERIAL_LNG VALUES (12, 1, 'ASTM A216 WCB', 'Carbon steel'), (12, 2, 'ASTM A216 WCB acier moule', 'Acier au carbone');
+INSERT INTO NOTETYPE_LNG VALUES (1, 1, 'Painting'), (1, 2, 'Peinture');
+INSERT INTO SUBNOTETYPE_LNG VALUES (1, 1, 'General'), (1, 2, 'General');
+INSERT INTO QPLANS_LNG VALUES (6, 1, 'Special painting', 'Painting as per customer specification', 'Factory procedure FP-06', 'ISO 12944', 'QP-6'),
+  (6, 2, 'Peinture speciale', 'Peinture selon specification client', 'Procedure usine FP-06', 'ISO 12944', 'QP-6');
+INSERT INTO FACTORY_QPLANS_L VALUES (1, 1, 1, 6, 0);
+INSERT INTO SYSFACTORYNOTES_LNG VALUES ('SYS01', 1, 'Seat leakage', 'Seat leakage class IV per IEC 60534-4'),
+  ('SYS01', 2, 'Etancheite du siege', 'Classe de fuite IV selon CEI 60534-4');
+INSERT INTO COUNTRY_M VALUES (44, 'GB', 'GBR');
+INSERT INTO COUNTRY_LNG VALUES (44, 1, 'United Kingdom');
+INSERT INTO ERROR_LNG VALUES (101, 1, 'Noise above 85 dBA'), (101, 2, 'Bruit au-dessus de 85 dBA');

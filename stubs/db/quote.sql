@@ -76,22 +76,68 @@ INSERT INTO ADDRESSES VALUES (1, 'Acme Chemicals', '1 Works Road', 'Building 7',
 INSERT INTO ADDRESSES VALUES (3, 'Acme Chemicals Site', '2 Dock Lane', '', '', '', 'Hull', '', 'HU1 1AA', 'GB', 'R. Brown');
 INSERT INTO CUSTOMER VALUES ('ACME01', 'Acme Chemicals', '1 Works Road', 'Building 7', '', '', 'Leeds', 'West Yorkshire', 'LS1 1AA', 'GB', 'P. Jones');
 INSERT INTO CO_LINE (LINE_NO, PRODUCT, DESCRIPTION, QTY, U_M, CONFIG_VERSION, CONFIG_STATUS, CURP_EXT_PRICE, CURP_PRICE,
-  CHAR4, INTE1, INTE2, LINE_STATUS, SIZING_NOTES, SELECTION_NOTES, DATE2, CUST_NOTES, AE_TECH_LVL, LOGI2, REF_LINE, CO_NUM)
-  VALUES (1, 1, 'Globe control valve 2"', 2, 'EA', '4.01', 'Complete', 7000, 3500, '11111111111111111111', 10, 0, 1,
-  'Sized for 50 m3/h', 'Selected by sizing', '2026-03-02 00:00:00', '', 2, 0, 0, 'PRG00001'),
+  CHAR4, INTE1, INTE2, LINE_STATUS, SIZING_NOTES, SELECTION_NOTES, DATE2, CUST_NOTES, AE_TECH_LVL, LOGI2, REF_LINE, CO_NUM) VALUES
+  (1, 1, 'Globe control valve 2"', 2, 'EA', '4.01', 'Complete', 7000, 3500, '11111111111111111111', 10, 0, 1,
+   'Sized for 50 m3/h', 'Selected by sizing', '2026-03-02 00:00:00', '', 2, 0, 0, 'PRG00001'),
   (2, 2, 'Level controller', 1, 'EA', '4.01', 'Complete', 2500, 2500, '11111111111111111111', 20, 0, 1,
-  '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
+   '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
   (3, 10, 'Pressure regulator', 1, 'EA', '4.01', 'Complete', 1000, 1000, '11111111111111111111', 30, 0, 1,
-  '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001');
+   '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
+  (4, 4, 'Actuator package', 1, 'EA', '4.01', 'Complete', 800, 800, '11111111111111111111', 40, 0, 1,
+   '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001');
 INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (1, 100, 'Parameters.ItemData.sValveTag', 'FV-101', 0, 0),
   (1, 101, 'Parameters.ItemData.sItem', '10', 0, 0),
   (1, 102, 'Parameters.Pricing.iFactory', '1', 0, 0),
+  (1, 103, 'Parameters.GlobalParms.iLanguageID', '1', 0, 0),
+  (1, 110, 'Parameters.Body.sBodyMaterial', 'WCB', 0, 1),
+  (1, 111, 'Parameters.Body.iBodyMaterial', '12', 0, 0),
+  (1, 112, 'Parameters.Specials.bBodyMaterial', '0', 0, 0),
+  (1, 113, 'Parameters.Body.bGenericMaterial', '0', 0, 0),
+  (1, 120, 'Parameters.Sizing.fTravel', '2.5', 0, 0),
+  (1, 121, 'Parameters.Sizing.ValveActuator.ValveSelection.fRatedCv', '', 46.5, 2),
+  (1, 130, 'Parameters.Specials.bcustomfluid', '-1', 0, 0),
+  (1, 131, 'Parameters.Sizing.ServiceData.ServiceConditions.sFluidType', 'Liquid', 0, 0),
+  (1, 132, 'Parameters.Sizing.ServiceData.ServiceConditions.sFluidName', 'Brine', 0, 0),
+  (1, 133, 'Parameters.Specials.bPipeData', '0', 0, 0),
+  (1, 134, 'Parameters.Sizing.ServiceData.PipeData.fInletSize', '2', 0, 0),
+  (1, 135, 'Special.Solenoid.bMaxShutoff', '-1', 0, 0),
+  (1, 136, 'Solenoid.svsMaxShutoff', '150 psi', 0, 0),
+  (1, 51974, 'Parameters.FactoryData.QualityPlans.General.Painting.iPainting', '6', 0, 0),
+  (1, 965217, 'Parameters.FactoryData.QualityPlans.General.Painting.sPainting', 'Epoxy two coats', 0, 0),
+  (1, 965218, 'Painting.sProcedure', 'PP-100', 0, 0),
+  (1, 965219, 'Painting.iPrep', '12', 0, 0),
+  (1, 965220, 'Painting.sPrep', 'Blast SA 2.5', 0, 0),
+  (1, 965221, 'Painting.iPaint', '34', 0, 0),
+  (1, 965222, 'Painting.sPaint', 'Epoxy grey', 0, 0),
   (2, 100, 'Parameters.ItemData.sValveTag', 'LC-201', 0, 0),
   (2, 101, 'Parameters.ItemData.sItem', '20', 0, 0),
   (2, 102, 'Parameters.Pricing.iFactory', '1', 0, 0),
+  (2, 200, 'ServiceLevel.sTag', 'LC-201', 0, 0),
+  (2, 201, 'ServiceLevel.sItem', '20', 0, 0),
+  (2, 210, 'ServiceLevel.bSpecialConstruction', '-1', 0, 0),
+  (2, 211, 'ServiceLevel.svsConstruction', 'Welded cage', 0, 0),
+  (2, 212, 'ServiceLevel.bSpecialMounting', '0', 0, 0),
+  (2, 213, 'ServiceLevel.svsMounting', 'Side mounted', 0, 0),
   (3, 100, 'Parameters.ItemData.sValveTag', 'PCV-301', 0, 0),
   (3, 101, 'Parameters.ItemData.sItem', '30', 0, 0),
-  (3, 102, 'Parameters.Pricing.iFactory', '1', 0, 0);
+  (3, 102, 'Parameters.Pricing.iFactory', '1', 0, 0),
+  (4, 100, 'Parameters.ItemData.sValveTag', 'XV-401', 0, 0),
+  (4, 101, 'Parameters.ItemData.sItem', '40', 0, 0),
+  (4, 102, 'Parameters.Pricing.iFactory', '1', 0, 0),
+  (4, 400, 'Special.Actuator.bActuatorType', '-1', 0, 0),
+  (4, 401, 'Parameters.Sizing.ValveActuator.Actuator.svsType', 'Double acting piston', 0, 0),
+  (4, 402, 'Special.Actuator.bModel', '0', 0, 0),
+  (4, 403, 'Parameters.Sizing.ValveActuator.Actuator.svsModel', 'DA-200', 0, 0);
+INSERT INTO CO_LINE_REV_HEADER VALUES (1, 'A', 1, 1, '2026-01-10 00:00:00', '2026-01-10 00:00:00', 'jsmith', 'First issue'),
+  (1, 'A', 2, 3, '2026-02-15 00:00:00', '2026-02-16 00:00:00', 'jsmith', 'Resized');
+INSERT INTO CO_LINE_REV_DETAIL VALUES (1, 'A', 1, 1, 110, 'Body material', 'WCC', 'WCB'),
+  (1, 'A', 2, 1, 121, 'Rated Cv', '40', '46.5'), (1, 'A', 2, 2, 111, 'Body material code', '11', '12');
+INSERT INTO FACTORY_NOTES VALUES (1, 1, 'SYS01', 'Seat leakage', 'Seat leakage class IV', 0),
+  (2, 2, 'UN-1', 'Customer tagging', 'Stainless steel tag on every valve', 125.5);
+INSERT INTO CO_LINE_FN VALUES (1, 1, 'SYS01'), (1, 2, 'UN-1');
+INSERT INTO QUOTE_TRS_HEADER VALUES (1, 1, 0, 5, 7, 'ATEX zone 1', 'PTB');
+INSERT INTO QUOTE_TRS_DETAIL VALUES (1, 1, 42, 'MODEL-42', -1);
 INSERT INTO TAG VALUES (1, 'PRG00001', 0, '1', 'S-1001', 'FV-101', ''), (1, 'PRG00001', 0, '2', 'S-1002', 'FV-102', ''),
-  (2, 'PRG00001', 0, '1', 'S-2001', 'LC-201', ''), (3, 'PRG00001', 0, '1', 'S-3001', 'PCV-301', '');
+  (2, 'PRG00001', 0, '1', 'S-2001', 'LC-201', ''), (3, 'PRG00001', 0, '1', 'S-3001', 'PCV-301', ''),
+  (4, 'PRG00001', 0, '1', 'S-4001', 'XV-401', '');
