@@ -71,7 +71,7 @@ namespace LorraRex
                     mrescgroup.discount = reader.GetValue(reader.GetOrdinal("DISCOUNT_PCT")).ToString();
                     mrescgroup.charge_group_netprice = reader.GetValue(reader.GetOrdinal("NET_PRICE")).ToString();
                     mrescgroup.charge_description = reader.GetValue(reader.GetOrdinal("CHARGE_DESC")).ToString();
-                    mrescgroup.charge_group_id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("CHARGE_ID")).ToString());
+                    mrescgroup.charge_id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("CHARGE_ID")).ToString());
                     mrescgroup.charge_list_price = reader.GetValue(reader.GetOrdinal("C.LIST_PRICE")).ToString();
 
                     mooneypricing.Add(mrescgroup);

@@ -424,8 +424,8 @@ namespace LorraRex
                     }
                     oComponent.szSubComponentCharge = "";
                     oComponent.szCNPrice = GetParmValuef("Pricing.Base.Protection.fConsumerNet").ToString();
-                    oComponent.szDiscount = GetParmValue("Pricing.Base.Compliance.fDiscount");
-                    oComponent.szNet = GetParmValuef("Pricing.Base.Compliance.fFinalPrice").ToString();
+                    oComponent.szDiscount = GetParmValue("Pricing.Base.Protection.fDiscount");
+                    oComponent.szNet = GetParmValuef("Pricing.Base.Protection.fFinalPrice").ToString();
                     oComponent.szCNMultiplier = GetParmValuef("Parameters.Pricing.Base.fProtectionMultiplier").ToString();
                     m_CurrentComponentPrices.Add(oComponent);
                 }

@@ -17,6 +17,8 @@ namespace LorraRex
         private ToolStripMenuItem mnuOpen;
         private ToolStripMenuItem mnuPreferences;
         private ToolStripMenuItem mnuExit;
+        private ToolStripMenuItem mnuQuote;
+        private ToolStripMenuItem mnuDiscounts;
         private Label lblHeader;
         private ListView lvLines;
         private ComboBox cboView;
@@ -173,6 +175,12 @@ namespace LorraRex
             lvData.EndUpdate();
         }
 
+        private void mnuDiscounts_Click(object sender, EventArgs e)
+        {
+            m_qsrc.LoadDiscInfo();
+            ShowList(m_qsrc.m_DiscountComponents);
+        }
+
         private void mnuPreferences_Click(object sender, EventArgs e)
         {
             Preferences pref = new Preferences();
@@ -242,6 +250,8 @@ namespace LorraRex
             mnuOpen = new ToolStripMenuItem();
             mnuPreferences = new ToolStripMenuItem();
             mnuExit = new ToolStripMenuItem();
+            mnuQuote = new ToolStripMenuItem();
+            mnuDiscounts = new ToolStripMenuItem();
             lblHeader = new Label();
             splitContainer1 = new SplitContainer();
             lvLines = new ListView();
@@ -263,7 +273,7 @@ namespace LorraRex
             // 
             // menuStrip1
             // 
-            menuStrip1.Items.AddRange(new ToolStripItem[] { mnuFile });
+            menuStrip1.Items.AddRange(new ToolStripItem[] { mnuFile, mnuQuote });
             menuStrip1.Name = "menuStrip1";
             // 
             // mnuFile
@@ -289,6 +299,18 @@ namespace LorraRex
             mnuExit.Name = "mnuExit";
             mnuExit.Text = "E&xit";
             mnuExit.Click += new EventHandler(mnuExit_Click);
+            // 
+            // mnuQuote
+            // 
+            mnuQuote.DropDownItems.AddRange(new ToolStripItem[] { mnuDiscounts });
+            mnuQuote.Name = "mnuQuote";
+            mnuQuote.Text = "&Quote";
+            // 
+            // mnuDiscounts
+            // 
+            mnuDiscounts.Name = "mnuDiscounts";
+            mnuDiscounts.Text = "&Discount templates";
+            mnuDiscounts.Click += new EventHandler(mnuDiscounts_Click);
             // 
             // lblHeader
             // 

@@ -84,6 +84,8 @@ INSERT INTO CO_LINE (LINE_NO, PRODUCT, DESCRIPTION, QTY, U_M, CONFIG_VERSION, CO
   (3, 10, 'Pressure regulator', 1, 'EA', '4.01', 'Complete', 1000, 1000, '11111111111111111111', 30, 0, 1,
    '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
   (4, 4, 'Actuator package', 1, 'EA', '4.01', 'Complete', 800, 800, '11111111111111111111', 40, 0, 1,
+   '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
+  (5, 32, 'Regulator station', 1, 'EA', '4.01', 'Complete', 2000, 2000, '11111111111111111111', 50, 0, 1,
    '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001');
 INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (1, 100, 'Parameters.ItemData.sValveTag', 'FV-101', 0, 0),
@@ -128,7 +130,76 @@ INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (4, 400, 'Special.Actuator.bActuatorType', '-1', 0, 0),
   (4, 401, 'Parameters.Sizing.ValveActuator.Actuator.svsType', 'Double acting piston', 0, 0),
   (4, 402, 'Special.Actuator.bModel', '0', 0, 0),
-  (4, 403, 'Parameters.Sizing.ValveActuator.Actuator.svsModel', 'DA-200', 0, 0);
+  (4, 403, 'Parameters.Sizing.ValveActuator.Actuator.svsModel', 'DA-200', 0, 0),
+  (5, 100, 'Parameters.ItemData.sValveTag', 'PRS-501', 0, 0),
+  (5, 101, 'Parameters.ItemData.sItem', '50', 0, 0),
+  (5, 102, 'Parameters.Pricing.iFactory', '1', 0, 0);
+-- Price breakdown parameters of lines 1 to 4
+INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
+  (1, 0, 'Parameters.Sizing.ValveActuator.ValveSelection.sValveGroup', 'Solreria GX', 0, 0),
+  (1, 0, 'Parameters.Sizing.ValveActuator.ValveSelection.sModelNum', 'GX-21', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODListPrice', '2000', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODConsumerNet', '1400', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODDiscount', '10', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODFinalPrice', '1260', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.fBODMultiplier', '0.7', 0, 0),
+  (1, 0, 'Pricing.fBasePriceCharge', '150', 0, 0),
+  (1, 0, 'Pricing.fOversizeEndCharge', '0', 0, 0),
+  (1, 0, 'Pricing.fUndersizeEndCharge', '-1', 0, 0),
+  (1, 0, 'Accessory1.iNetPrice', '500', 0, 0),
+  (1, 0, 'Accessory1.sModel', 'Filter regulator', 0, 0),
+  (1, 0, 'Pricing.fuserAccyDiscount', '20', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.Adders.fAdder1ConsumerNet', '75', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.Adders.sAdder1', 'Tagging', 0, 0),
+  (1, 0, 'Parameters.Pricing.Base.Adders.fAdder1Discount', '0', 0, 0),
+  (1, 0, 'Pricing.fAdder1FinalPrice', '75', 0, 0),
+  (2, 0, 'ServiceLevel.sModel', 'LV-300', 0, 0),
+  (2, 0, 'Pricing.Levels.fBaseListPrice', '900', 0, 0),
+  (2, 0, 'Pricing.Levels.fBaseConsumerNet', '720', 0, 0),
+  (2, 0, 'Pricing.Levels.fBaseDiscount', '10', 0, 0),
+  (2, 0, 'Pricing.Levels.fBaseFinalPrice', '648', 0, 0),
+  (2, 0, 'Parameters.Pricing.Base.fBaseMultiplier', '0.8', 0, 0),
+  (2, 0, 'Pricing.Levels.fPirmeInstrumentListPrice', '400', 0, 0),
+  (2, 0, 'Pricing.Levels.fPrimeInstrumentConsumerNet', '320', 0, 0),
+  (2, 0, 'Pricing.Levels.fPrimeInstrumentDiscount', '10', 0, 0),
+  (2, 0, 'Pricing.Levels.fPrimeInstrumentFinalPrice', '288', 0, 0),
+  (2, 0, 'Parameters.Pricing.Base.fPirmeInstrumentMultiplier', '0.8', 0, 0),
+  (2, 0, 'Pricing.Base.Protection.fListPrice', '300', 0, 0),
+  (2, 0, 'Pricing.Base.Protection.fConsumerNet', '240', 0, 0),
+  (2, 0, 'Pricing.Base.Protection.fDiscount', '10', 0, 0),
+  (2, 0, 'Pricing.Base.Protection.fFinalPrice', '216', 0, 0),
+  (2, 0, 'Parameters.Pricing.Base.fProtectionMultiplier', '0.8', 0, 0),
+  (2, 0, 'Pricing.Base.Compliance.fListPrice', '100', 0, 0),
+  (2, 0, 'Pricing.Base.Compliance.fConsumerNet', '80', 0, 0),
+  (2, 0, 'Pricing.Base.Compliance.fDiscount', '5', 0, 0),
+  (2, 0, 'Pricing.Base.Compliance.fFinalPrice', '76', 0, 0),
+  (2, 0, 'Parameters.Pricing.Base.fComplianceMultiplier', '0.8', 0, 0),
+  (2, 0, 'Pricing.fComplianceCharge', '-1', 0, 0),
+  (3, 0, 'Parameters.Sizing.ValveActuator.ValveSelection.sModelNum', 'RG-10', 0, 0),
+  (3, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODListPrice', '1200', 0, 0),
+  (3, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODConsumerNet', '960', 0, 0),
+  (3, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODDiscount', '15', 0, 0),
+  (3, 0, 'Parameters.Pricing.Base.SubAssemblies.fBODFinalPrice', '816', 0, 0),
+  (3, 0, 'Parameters.Pricing.Base.fBODMultiplier', '0.8', 0, 0),
+  (3, 0, 'Pricing.fBasePriceCharge', '0', 0, 0),
+  (3, 0, 'Pricing.fComplianceCharge', '-1', 0, 0),
+  (4, 0, 'Parameters.Sizing.ValveActuator.Actuator.sModel', 'DA-100', 0, 0),
+  (4, 0, 'Parameters.Sizing.ValveActuator.Actuator.sSize', '2', 0, 0),
+  (4, 0, 'Parameters.Pricing.Base.SubAssemblies.fACTListPrice', '700', 0, 0),
+  (4, 0, 'Parameters.Pricing.Base.SubAssemblies.fACTConsumerNet', '560', 0, 0),
+  (4, 0, 'Parameters.Pricing.Base.SubAssemblies.fACTDiscount', '10', 0, 0),
+  (4, 0, 'Parameters.Pricing.Base.SubAssemblies.fACTFinalPrice', '504', 0, 0),
+  (4, 0, 'Parameters.Pricing.Base.fACTMultiplier', '0.8', 0, 0),
+  (4, 0, 'Pricing.fActuatorCharge', '120', 0, 0),
+  (4, 0, 'Pricing.fActuatorMountCharge', '', 0, 0);
+-- Charge groups and charges of line 5 (product 32): units 1 (upstream) and 2 (downstream)
+INSERT INTO CO_LINE_CHARGE_GROUP VALUES (5, 1, 1, 1, 'Regulator Body', 1500, 0.8, 1200, 10, 1080),
+  (5, 1, 2, 2, 'Regulator Accessories', 0, 0.8, 0, 0, 0), (5, 2, 3, 1, 'Regulator Body', -1, 0.8, 0, 0, 0);
+INSERT INTO CO_LINE_CHARGE VALUES (5, 1, 1, 11, 'Regulator Base Charge', 1500), (5, 1, 1, 12, 'Throttle Plate Style Adder', -1),
+  (5, 1, 1, 13, 'Diaphragm Material Adder', 0), (5, 1, 2, 21, 'Pilot Charge', 250), (5, 2, 3, 31, 'Regulator Base Charge', 900);
+INSERT INTO DISC_TEMPLATE VALUES ('STANDARD', 'Standard discounts', -1), ('RETIRED', 'Retired template', 0);
+INSERT INTO DISC_DETAIL VALUES ('STANDARD', '1', 'Body', 'Globe', 12.5), ('STANDARD', '2', 'Actuator', 'Piston', 5),
+  ('RETIRED', '1', 'Body', 'Globe', 50);
 INSERT INTO CO_LINE_REV_HEADER VALUES (1, 'A', 1, 1, '2026-01-10 00:00:00', '2026-01-10 00:00:00', 'jsmith', 'First issue'),
   (1, 'A', 2, 3, '2026-02-15 00:00:00', '2026-02-16 00:00:00', 'jsmith', 'Resized');
 INSERT INTO CO_LINE_REV_DETAIL VALUES (1, 'A', 1, 1, 110, 'Body material', 'WCC', 'WCB'),
@@ -140,4 +211,4 @@ INSERT INTO QUOTE_TRS_HEADER VALUES (1, 1, 0, 5, 7, 'ATEX zone 1', 'PTB');
 INSERT INTO QUOTE_TRS_DETAIL VALUES (1, 1, 42, 'MODEL-42', -1);
 INSERT INTO TAG VALUES (1, 'PRG00001', 0, '1', 'S-1001', 'FV-101', ''), (1, 'PRG00001', 0, '2', 'S-1002', 'FV-102', ''),
   (2, 'PRG00001', 0, '1', 'S-2001', 'LC-201', ''), (3, 'PRG00001', 0, '1', 'S-3001', 'PCV-301', ''),
-  (4, 'PRG00001', 0, '1', 'S-4001', 'XV-401', '');
+  (4, 'PRG00001', 0, '1', 'S-4001', 'XV-401', ''), (5, 'PRG00001', 0, '1', 'S-5001', 'PRS-501', '');
