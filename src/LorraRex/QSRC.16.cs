@@ -702,9 +702,7 @@ namespace LorraRex
 				sSQL = 	"SELECT ITP_COMMENT FROM QUOTE_ITP_HEADER WHERE ITP_DESIGNATION = ? " ;
 			
 				OleDbCommand myCommand = new OleDbCommand(sSQL,m_vnxconn);
-				// A single trailing space is added to the designation before matching, so the
-				// stored ITP_DESIGNATION value must end in that space for a row to be found.
-				myCommand.Parameters.AddWithValue("?", sITPDegisnation.ToString() + " ");
+				myCommand.Parameters.AddWithValue("?", sITPDegisnation.ToString());
 				OleDbDataReader myReader  = myCommand.ExecuteReader();
 				while(myReader.Read())
 				{

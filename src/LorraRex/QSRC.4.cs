@@ -130,7 +130,7 @@ namespace LorraRex
 				// DISTINCT gives one entry per designation and plan, so several lines that share a
 				// plan produce a single header.
 				szSQLStatement = "SELECT DISTINCT (C.PARAMVALUE) AS Designation ,I.ITP_ID, I.ITP_TYPE_ID,I.CONFIGURATOR_ID ";
-				szSQLStatement += "FROM CONFIG AS C, QUOTE_ITP_HEADER AS I WHERE (((C.PARAMNAME)='QualityPlans.sITP ')";
+				szSQLStatement += "FROM CONFIG AS C, QUOTE_ITP_HEADER AS I WHERE (((C.PARAMNAME)='QualityPlans.sITP')";
 				OleDbCommand cmd = new OleDbCommand();
 				cmd.Connection = m_vnxconn;
 				// The placeholders must be added to the command before it runs. OleDb binds "?" by

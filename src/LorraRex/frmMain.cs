@@ -19,6 +19,10 @@ namespace LorraRex
         private ToolStripMenuItem mnuExit;
         private ToolStripMenuItem mnuQuote;
         private ToolStripMenuItem mnuDiscounts;
+        private ToolStripMenuItem mnuQuoteNotes;
+        private ToolStripMenuItem mnuITP;
+        private ToolStripMenuItem mnuITPSummary;
+        private ToolStripMenuItem mnuFactory;
         private Label lblHeader;
         private ListView lvLines;
         private ComboBox cboView;
@@ -122,6 +126,9 @@ namespace LorraRex
             if (lvLines.SelectedItems.Count == 1)
             {
                 m_qsrc.LoadLine(lvLines.SelectedItems[0].Text);
+                m_qsrc.LaodFactoryQPlans();
+                m_qsrc.LoadQp_Impact();
+                m_qsrc.Load_Technical_notes();
                 ShowLineView();
             }
         }
@@ -138,7 +145,8 @@ namespace LorraRex
         private void ShowLineView()
         {
             IEnumerable[] lists = { m_qsrc.m_CONFIG, m_qsrc.m_CurrentComponentPrices, m_qsrc.m_ItemNotes,
-                m_qsrc.m_ExceptionArray, m_qsrc.m_Revisions, m_qsrc.m_TRS_Data };
+                m_qsrc.m_ExceptionArray, m_qsrc.m_Revisions, m_qsrc.m_TRS_Data, new string[] { m_qsrc.GetFNNoteRefs() },
+                m_qsrc.m_FactoryQPlan, m_qsrc.m_fqp_special, m_qsrc.m_QPImpact };
             ShowList(lists[cboView.SelectedIndex]);
         }
 
@@ -173,6 +181,99 @@ namespace LorraRex
                 lvData.Items.Add(new ListViewItem(cells.ToArray()));
             }
             lvData.EndUpdate();
+        }
+
+        /// <summary>
+        /// The checked lines as QSRC takes them, e.g. "1,3".
+        /// </summary>
+        private string CheckedLines()
+        {
+            List<string> lines = new List<string>();
+            foreach (ListViewItem item in lvLines.CheckedItems)
+                lines.Add(item.Text);
+            return string.Join(",", lines.ToArray());
+        }
+
+        /// <summary>
+        /// The checked lines' paint notes and the quote's notes, each with the items it applies to.
+        /// </summary>
+        private void mnuQuoteNotes_Click(object sender, EventArgs e)
+        {
+            string sLines = CheckedLines();
+            m_qsrc.ResetPaintNoteMap();
+            m_qsrc.m_AllSelectedItemNotes.Clear();
+            foreach (string sLine in sLines.Split(','))
+                if (sLine != "")
+                    m_qsrc.LoadLine(sLine);
+            m_qsrc.LoadQuoteNotes();
+            ArrayList rows = new ArrayList();
+            foreach (QSRC.typeNote note in m_qsrc.m_AllSelectedItemNotes.Values)
+                if (note.szNoteType.StartsWith("A"))
+                    rows.Add(new DictionaryEntry(m_qsrc.getPaintNoteAppliedFor(note.szNoteCategory, note.szNoteID, "P0" + note.szNoteReference, sLines), note));
+            foreach (QSRC.typeNote note in m_qsrc.m_QuoteNotes)
+                rows.Add(new DictionaryEntry(note.szNoteType.StartsWith("C") ? m_qsrc.getNoteAppliedFor(note.szNoteReference, sLines) : "", note));
+            ShowList(rows);
+        }
+
+        /// <summary>
+        /// The options of each inspection and test plan of the checked lines, under the plan and
+        /// the items it is valid for.
+        /// </summary>
+        private void mnuITP_Click(object sender, EventArgs e)
+        {
+            string sLines = CheckedLines();
+            ArrayList rows = new ArrayList();
+            if (sLines != "" && m_qsrc.checkITP())
+            {
+                m_qsrc.LoadITP(sLines);
+                foreach (QSRC.typeITP itp in m_qsrc.m_ITP)
+                {
+                    int iITP_ID = int.Parse(m_qsrc.getITPID(itp.sDesignation));
+                    m_qsrc.LoadITPHeadersInfo(iITP_ID);
+                    m_qsrc.LoadITPOptionsInfo(iITP_ID, m_qsrc.getITPTypeID(iITP_ID));
+                    if (m_qsrc.checkCustomITP(iITP_ID))
+                        m_qsrc.LoadCustomITPOption(iITP_ID);
+                    string sPlan = itp.sDesignation + " " + itp.sITP_Title + " - " + m_qsrc.m_ITPHeaders.sITitle
+                        + ", valid for " + m_qsrc.getITPValidFor(itp.sDesignation, sLines, itp.iConfigratorID);
+                    foreach (QSRC.typeITPOptions option in m_qsrc.m_ITPOptions)
+                    {
+                        QSRC.typeITPOptions shown = option;
+                        shown.sSamplePlan = m_qsrc.getTrans_SamplePlan(option.sSamplePlan, m_qsrc.m_LanguageID);
+                        rows.Add(new DictionaryEntry(sPlan, shown));
+                    }
+                }
+            }
+            ShowList(rows);
+        }
+
+        /// <summary>
+        /// For each plan of the checked lines: its comments, acceptance criteria, non-standard
+        /// options and standard options with inspection points; and the gauge pressure unit.
+        /// </summary>
+        private void mnuITPSummary_Click(object sender, EventArgs e)
+        {
+            string sLines = CheckedLines();
+            ArrayList rows = new ArrayList();
+            if (sLines != "" && m_qsrc.checkITP())
+            {
+                m_qsrc.LoadITP(sLines);
+                foreach (QSRC.typeITP itp in m_qsrc.m_ITP)
+                {
+                    rows.Add(new DictionaryEntry(itp.sDesignation + " comments", m_qsrc.getITPComments(itp.sDesignation)));
+                    m_qsrc.getITPAcceptanceCriteria(itp.nITP_ID.ToString());
+                    foreach (string sCriteria in m_qsrc.m_ITPAcceptanceCrertia)
+                        rows.Add(new DictionaryEntry(itp.sDesignation + " acceptance criteria", sCriteria));
+                    rows.Add(new DictionaryEntry(itp.sDesignation + " non-standard options", m_qsrc.getNONStandardITPOptions(itp.nITP_ID)));
+                    rows.Add(new DictionaryEntry(itp.sDesignation + " standard options with inspection points", m_qsrc.getStandardOptsWthInsp_points(itp.nITP_ID)));
+                }
+            }
+            rows.Add(new DictionaryEntry("Gauge pressure unit", m_qsrc.GetGaugeUnit(m_qsrc.GetParmValue("Parameters.GlobalParms.sPressureUOM"))));
+            ShowList(rows);
+        }
+
+        private void mnuFactory_Click(object sender, EventArgs e)
+        {
+            m_qsrc.m_bFactory = mnuFactory.Checked;
         }
 
         private void mnuDiscounts_Click(object sender, EventArgs e)
@@ -252,6 +353,10 @@ namespace LorraRex
             mnuExit = new ToolStripMenuItem();
             mnuQuote = new ToolStripMenuItem();
             mnuDiscounts = new ToolStripMenuItem();
+            mnuQuoteNotes = new ToolStripMenuItem();
+            mnuITP = new ToolStripMenuItem();
+            mnuITPSummary = new ToolStripMenuItem();
+            mnuFactory = new ToolStripMenuItem();
             lblHeader = new Label();
             splitContainer1 = new SplitContainer();
             lvLines = new ListView();
@@ -302,9 +407,34 @@ namespace LorraRex
             // 
             // mnuQuote
             // 
-            mnuQuote.DropDownItems.AddRange(new ToolStripItem[] { mnuDiscounts });
+            mnuQuote.DropDownItems.AddRange(new ToolStripItem[] { mnuQuoteNotes, mnuITP, mnuITPSummary, mnuDiscounts, mnuFactory });
             mnuQuote.Name = "mnuQuote";
             mnuQuote.Text = "&Quote";
+            // 
+            // mnuQuoteNotes
+            // 
+            mnuQuoteNotes.Name = "mnuQuoteNotes";
+            mnuQuoteNotes.Text = "Quote &notes";
+            mnuQuoteNotes.Click += new EventHandler(mnuQuoteNotes_Click);
+            // 
+            // mnuITP
+            // 
+            mnuITP.Name = "mnuITP";
+            mnuITP.Text = "&Inspection and test plans";
+            mnuITP.Click += new EventHandler(mnuITP_Click);
+            // 
+            // mnuITPSummary
+            // 
+            mnuITPSummary.Name = "mnuITPSummary";
+            mnuITPSummary.Text = "ITP &summary";
+            mnuITPSummary.Click += new EventHandler(mnuITPSummary_Click);
+            // 
+            // mnuFactory
+            // 
+            mnuFactory.CheckOnClick = true;
+            mnuFactory.Name = "mnuFactory";
+            mnuFactory.Text = "&Factory copy";
+            mnuFactory.Click += new EventHandler(mnuFactory_Click);
             // 
             // mnuDiscounts
             // 
@@ -348,7 +478,8 @@ namespace LorraRex
             // 
             cboView.Dock = DockStyle.Top;
             cboView.DropDownStyle = ComboBoxStyle.DropDownList;
-            cboView.Items.AddRange(new object[] { "Configuration", "Price breakdown", "Notes", "Deviations", "Revisions", "TRS data" });
+            cboView.Items.AddRange(new object[] { "Configuration", "Price breakdown", "Notes", "Deviations", "Revisions", "TRS data",
+                "Factory note references", "Factory quality plan", "Special quality plan", "Quality plan impact" });
             cboView.Name = "cboView";
             cboView.SelectedIndex = 0;
             cboView.SelectedIndexChanged += new EventHandler(cboView_SelectedIndexChanged);

@@ -47,3 +47,34 @@ INSERT INTO SYSFACTORYNOTES_LNG VALUES ('SYS01', 1, 'Seat leakage', 'Seat leakag
 INSERT INTO COUNTRY_M VALUES (44, 'GB', 'GBR');
 INSERT INTO COUNTRY_LNG VALUES (44, 1, 'United Kingdom');
 INSERT INTO ERROR_LNG VALUES (101, 1, 'Noise above 85 dBA'), (101, 2, 'Bruit au-dessus de 85 dBA');
+-- Inspection and test plan options: 5 material certificate, 20 hydrostatic test, 21 seat leakage
+-- test, 28 final inspection; type 1 (standard) takes 5, 20 and 28 by default.
+INSERT INTO ITP_TYPE_LNG VALUES (1, 1, 'Standard'), (1, 2, 'Standard'), (2, 1, 'Special'), (2, 2, 'Special');
+INSERT INTO ITP_OPTION_M VALUES (5, 1, 10, 32, 3, 3, 3, 2, 3, 8, 0, 0), (20, 3, 22, 30, 1, 1, 1, 1, 1, 1, -1, -1),
+  (21, 3, 23, 31, 2, 2, 2, 1, 2, 3, 0, -1), (28, 4, 24, 33, 4, 4, 4, 1, 4, 5, 0, 0);
+INSERT INTO ITP_QUALITYPLAN VALUES (1, 'Hydrostatic Pressure Test'), (3, 'Plug-Seat Leakage Test'), (5, 'Final inspection'),
+  (8, 'PMI Certificate of Compliance');
+INSERT INTO ITP_DEFAULT_L VALUES (1, 5), (1, 20), (1, 28);
+INSERT INTO ITP_CATEGORY_LNG VALUES (1, 1, 'Documentation'), (1, 2, 'Documentation'), (3, 1, 'Tests'), (3, 2, 'Essais'),
+  (4, 1, 'Inspection'), (4, 2, 'Inspection');
+INSERT INTO ITP_CATEGORY_M VALUES (1, 1), (3, 2), (4, 3);
+INSERT INTO ITP_SUBCATEGORY_LNG VALUES (10, 1, 'Certificates'), (10, 2, 'Certificats'), (22, 1, 'Pressure tests'),
+  (22, 2, 'Essais de pression'), (23, 1, 'Leak tests'), (23, 2, 'Essais d''etancheite'), (24, 1, 'Final'), (24, 2, 'Final'),
+  (30, 1, 'Shell'), (30, 2, 'Corps'), (31, 1, 'Seat'), (31, 2, 'Siege'), (32, 1, 'Material'), (32, 2, 'Matiere'),
+  (33, 1, 'Visual'), (33, 2, 'Visuel');
+INSERT INTO ITP_SUBCATEGORY_M VALUES (10, 1), (22, 2), (23, 3), (24, 4), (30, 5), (31, 6), (32, 7), (33, 8);
+INSERT INTO ITP_REQUIREMENT_LNG VALUES (1, 1, 'Hydrostatic shell test'), (1, 2, 'Epreuve hydrostatique du corps'),
+  (2, 1, 'Seat leakage test'), (2, 2, 'Essai d''etancheite du siege'), (3, 1, 'Material certificate 3.1'),
+  (3, 2, 'Certificat matiere 3.1'), (4, 1, 'Final inspection'), (4, 2, 'Inspection finale');
+INSERT INTO ITP_REQUIREMENT_M VALUES (1, 1), (2, 2), (3, 3), (4, 4);
+INSERT INTO ITP_STANDARDS_LNG VALUES (1, 1, 'API 598'), (1, 2, 'API 598'), (2, 1, 'IEC 60534-4'), (2, 2, 'CEI 60534-4'),
+  (3, 1, 'EN 10204'), (3, 2, 'EN 10204'), (4, 1, 'Internal'), (4, 2, 'Interne');
+INSERT INTO ITP_STANDARDS_M VALUES (1, 1), (2, 2), (3, 3), (4, 4);
+INSERT INTO ITP_ACCEPT_LNG VALUES (1, 1, 'No visible leakage'), (1, 2, 'Aucune fuite visible'), (2, 1, 'Class IV'),
+  (2, 2, 'Classe IV'), (3, 1, 'Per standard'), (3, 2, 'Selon norme'), (4, 1, 'Per drawing'), (4, 2, 'Selon plan');
+INSERT INTO ITP_SAMPLING_PLAN_LNG VALUES (1, 1, '100%'), (1, 2, '100%'), (2, 1, 'Each heat'), (2, 2, 'Chaque coulee');
+INSERT INTO ITP_PROCEDURES_LNG VALUES (1, 1, 'PR-HT'), (1, 2, 'PR-HT'), (2, 1, 'PR-SL'), (2, 2, 'PR-SL'), (3, 1, 'None'),
+  (3, 2, 'Aucune'), (4, 1, 'PR-FI'), (4, 2, 'PR-FI');
+INSERT INTO QPLANS_LNG VALUES (7, 1, 'Cleaning', 'Cleaning to customer standard', 'Factory procedure FP-07', 'ISO 8501', 'QP-7');
+INSERT INTO FACTORY_QPLANS_L VALUES (1, 1, 1, 7, -1);
+INSERT INTO UOM_S VALUES ('bar a', 'bar', 'kPa a', 'bar g'), ('psia', 'psi', 'kPa', 'psig');

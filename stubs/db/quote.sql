@@ -92,6 +92,7 @@ INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (1, 101, 'Parameters.ItemData.sItem', '10', 0, 0),
   (1, 102, 'Parameters.Pricing.iFactory', '1', 0, 0),
   (1, 103, 'Parameters.GlobalParms.iLanguageID', '1', 0, 0),
+  (1, 104, 'Parameters.GlobalParms.sPressureUOM', 'bar a', 0, 0),
   (1, 110, 'Parameters.Body.sBodyMaterial', 'WCB', 0, 1),
   (1, 111, 'Parameters.Body.iBodyMaterial', '12', 0, 0),
   (1, 112, 'Parameters.Specials.bBodyMaterial', '0', 0, 0),
@@ -134,6 +135,25 @@ INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (5, 100, 'Parameters.ItemData.sValveTag', 'PRS-501', 0, 0),
   (5, 101, 'Parameters.ItemData.sItem', '50', 0, 0),
   (5, 102, 'Parameters.Pricing.iFactory', '1', 0, 0);
+-- Inspection and test plans: ITP-A (standard, lines 1 and 2) and ITP-B (special, line 3)
+INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
+  (1, 0, 'QualityPlans.sITP', 'ITP-A', 0, 0), (2, 0, 'QualityPlans.sITP', 'ITP-A', 0, 0), (3, 0, 'QualityPlans.sITP', 'ITP-B', 0, 0);
+INSERT INTO QUOTE_ITP_HEADER VALUES (1, 1, 1, 'ITP-A', 'Valve ITP', 'Solreria', 'Acme Chemicals', 'Bureau Veritas', 'QA dept',
+  'P. Jones', 'BV office', 'Weekly', 'On call', 'By request',
+  'Solreria conducts all hydrostatic testing in the unpainted/uncoated condition. In accordance with the requirement of ASME B16-34 §7.4 the witness of a hydrostatic operation on a previously tested value may be painted or coated at this witness/hold point.œWitness notice 5 days',
+  'Yes', '10', 'Yes', 'Yes', 'B', -1, -1),
+  (2, 2, 10, 'ITP-B', 'Regulator ITP', 'Solreria', 'Acme Chemicals', '', 'QA dept', 'P. Jones', '', 'Weekly', 'On call', '',
+  'Customer comment', 'No', '', 'Yes', 'Yes', 'A', -1, 0);
+INSERT INTO QUOTE_ITP_DETAIL VALUES (1, 5), (1, 20), (1, 21), (1, 28), (2, 20), (2, 21), (2, 28);
+INSERT INTO QUOTE_ITP_OPTIONWH VALUES (1, 5, -1, -1, '100', 'A', 'R', '', '', 'None', 'EN 10204 3.1', 'Each heat'),
+  (1, 20, -1, -1, '100', 'A', 'H', 'W', '', 'PR-HT', 'No visible leakage', '100%'),
+  (1, 21, 0, -1, '10', 'A', '', '', '', '-', 'Class IV', '100%'), (1, 28, 0, 0, '', 'A', '', '', '', '', '', ''),
+  (1, 1001, -1, 0, '', 'A', 'W', '', '', 'Customer spec', 'Per customer', '100%'),
+  (2, 20, -1, -1, '100', 'A', 'H', '', '', 'PR-HT', 'No visible leakage', '100%'),
+  (2, 21, 0, 0, '', 'A', 'W', '', '', 'PR-SL', 'Class IV', '100%'), (2, 28, 0, 0, '', 'A', '', '', '', '', '', ''),
+  (2, 1002, -1, 0, '', 'A', 'H', '', '', 'Spec 5', 'Per spec', '100%');
+INSERT INTO QUOTE_ITP_CUSTOM_OPTION VALUES (1, 1001, 3, 22, 30, 0, 'Customer witness of shell test', 'Customer spec 12'),
+  (2, 1002, 4, 24, 0, 0, 'Extra final check', 'Spec 5');
 -- Price breakdown parameters of lines 1 to 4
 INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (1, 0, 'Parameters.Sizing.ValveActuator.ValveSelection.sValveGroup', 'Solreria GX', 0, 0),

@@ -50,8 +50,7 @@ namespace LorraRex.Tests
         private static frmMain WithPreferences(System.Action<Form> dialog, DialogResult answer = DialogResult.Cancel)
         {
             frmMain form = new frmMain();
-            ToolStripMenuItem item = (ToolStripMenuItem)((ToolStripMenuItem)Find<MenuStrip>(form, "menuStrip1").Items[0]).DropDownItems[1];
-            Stand.Answering(() => item.PerformClick(), answer, dialog);
+            Stand.Answering(() => Stand.Menu(form, "mnuPreferences").PerformClick(), answer, dialog);
             return form;
         }
 

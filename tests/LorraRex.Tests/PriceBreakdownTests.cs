@@ -98,8 +98,7 @@ namespace LorraRex.Tests
             using (frmMain form = new frmMain(new[] { Stand.Quote() }))
             {
                 form.Show();
-                ToolStripMenuItem quote = (ToolStripMenuItem)((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items[1];
-                quote.DropDownItems[quote.DropDownItems.Count - 1].PerformClick();
+                Stand.Menu(form, "mnuDiscounts").PerformClick();
                 QSRC.typeDiscountComponent[] discounts = form.m_qsrc.m_DiscountComponents.Cast<QSRC.typeDiscountComponent>().ToArray();
                 Assert.Equal(new[] { "Globe", "Piston" }, discounts.Select(d => d.szTFilterValue));
                 Assert.Equal(12.5, discounts[0].fTDiscountPercent);

@@ -73,6 +73,12 @@ namespace LorraRex.Tests
             Database("valspeq.sql", vul, sql);
         }
 
+        /// <summary>A menu item of the window, by name.</summary>
+        public static ToolStripItem Menu(Form form, string name)
+        {
+            return form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).Single(i => i.Name == name);
+        }
+
         /// <summary>
         /// Runs the action and answers each message box it shows, returning their texts; a modal
         /// dialog it opens is handed to the test's dialog action.
