@@ -23,6 +23,7 @@ namespace LorraRex
         private ToolStripMenuItem mnuITP;
         private ToolStripMenuItem mnuITPSummary;
         private ToolStripMenuItem mnuFactory;
+        private ToolStripMenuItem mnuChecks;
         private Label lblHeader;
         private ListView lvLines;
         private ComboBox cboView;
@@ -146,8 +147,27 @@ namespace LorraRex
         {
             IEnumerable[] lists = { m_qsrc.m_CONFIG, m_qsrc.m_CurrentComponentPrices, m_qsrc.m_ItemNotes,
                 m_qsrc.m_ExceptionArray, m_qsrc.m_Revisions, m_qsrc.m_TRS_Data, new string[] { m_qsrc.GetFNNoteRefs() },
-                m_qsrc.m_FactoryQPlan, m_qsrc.m_fqp_special, m_qsrc.m_QPImpact };
-            ShowList(lists[cboView.SelectedIndex]);
+                m_qsrc.m_FactoryQPlan, m_qsrc.m_fqp_special, m_qsrc.m_QPImpact, null };
+            ShowList(lists[cboView.SelectedIndex] ?? TagRows(lvLines.SelectedItems[0].Text));
+        }
+
+        /// <summary>
+        /// The line's tags, serial numbers and SAP line numbers, and the SAP line number of each tag.
+        /// </summary>
+        private ArrayList TagRows(string sLine)
+        {
+            int iLine = int.Parse(sLine);
+            m_qsrc.getAllAdditionalTags(sLine);
+            m_qsrc.getSecondryTagList(sLine);
+            m_qsrc.getSecondrySerialNoList(sLine);
+            ArrayList rows = new ArrayList();
+            rows.Add(new DictionaryEntry("Tags", m_qsrc.getAdditionalTags(sLine)));
+            rows.Add(new DictionaryEntry("Serial numbers", m_qsrc.getAdditionalSerialNo(sLine)));
+            rows.Add(new DictionaryEntry("SAP line numbers", m_qsrc.getAllSAPLinenumbers(iLine)));
+            rows.Add(new DictionaryEntry("All tags", string.Join(",", (string[])m_qsrc.m_Tags_list.ToArray(typeof(string)))));
+            for (int i = 0; i < m_qsrc.m_ItemTags.Count; i++)
+                rows.Add(new DictionaryEntry("Tag " + m_qsrc.m_ItemTags[i] + ", serial " + m_qsrc.m_ItemSerialNo[i], m_qsrc.getSAPLineno(iLine, m_qsrc.m_ItemTags[i].ToString())));
+            return rows;
         }
 
         /// <summary>
@@ -271,6 +291,32 @@ namespace LorraRex
             ShowList(rows);
         }
 
+        /// <summary>
+        /// The checks made before printing, with the verdict of each, for the checked lines.
+        /// </summary>
+        private void mnuChecks_Click(object sender, EventArgs e)
+        {
+            string sLines = CheckedLines();
+            ArrayList rows = new ArrayList();
+            foreach (string sLine in sLines.Split(','))
+            {
+                if (sLine == "")
+                    continue;
+                int iLine = int.Parse(sLine);
+                rows.Add(new DictionaryEntry("Line " + sLine + ": all options selected", m_qsrc.isLineVaild(iLine).ToString()));
+                rows.Add(new DictionaryEntry("Line " + sLine + ": frozen", m_qsrc.isFreezed.ToString()));
+                rows.Add(new DictionaryEntry("Line " + sLine + ": ITP valid", m_qsrc.isITPVaild(iLine).ToString()));
+                rows.Add(new DictionaryEntry("Line " + sLine + ": accessory item", m_qsrc.isAccessoryItem(iLine).ToString()));
+                rows.Add(new DictionaryEntry("Line " + sLine + ": guided sell", m_qsrc.isGuidedSell(iLine).ToString()));
+                m_qsrc.get_nodestatusend(sLine);
+                rows.Add(new DictionaryEntry("Line " + sLine + ": validation status", m_qsrc.m_co_validation.NODE_STATUS_END));
+            }
+            rows.Add(new DictionaryEntry("ITP assignment", m_qsrc.CheckITPAssignment(sLines).ToString()));
+            rows.Add(new DictionaryEntry("Service", m_qsrc.CheckService(sLines).ToString()));
+            rows.Add(new DictionaryEntry("Contact information", m_qsrc.CheckContactInfo(sLines).ToString()));
+            ShowList(rows);
+        }
+
         private void mnuFactory_Click(object sender, EventArgs e)
         {
             m_qsrc.m_bFactory = mnuFactory.Checked;
@@ -357,6 +403,7 @@ namespace LorraRex
             mnuITP = new ToolStripMenuItem();
             mnuITPSummary = new ToolStripMenuItem();
             mnuFactory = new ToolStripMenuItem();
+            mnuChecks = new ToolStripMenuItem();
             lblHeader = new Label();
             splitContainer1 = new SplitContainer();
             lvLines = new ListView();
@@ -407,9 +454,15 @@ namespace LorraRex
             // 
             // mnuQuote
             // 
-            mnuQuote.DropDownItems.AddRange(new ToolStripItem[] { mnuQuoteNotes, mnuITP, mnuITPSummary, mnuDiscounts, mnuFactory });
+            mnuQuote.DropDownItems.AddRange(new ToolStripItem[] { mnuChecks, mnuQuoteNotes, mnuITP, mnuITPSummary, mnuDiscounts, mnuFactory });
             mnuQuote.Name = "mnuQuote";
             mnuQuote.Text = "&Quote";
+            // 
+            // mnuChecks
+            // 
+            mnuChecks.Name = "mnuChecks";
+            mnuChecks.Text = "&Checks before printing";
+            mnuChecks.Click += new EventHandler(mnuChecks_Click);
             // 
             // mnuQuoteNotes
             // 
@@ -479,7 +532,7 @@ namespace LorraRex
             cboView.Dock = DockStyle.Top;
             cboView.DropDownStyle = ComboBoxStyle.DropDownList;
             cboView.Items.AddRange(new object[] { "Configuration", "Price breakdown", "Notes", "Deviations", "Revisions", "TRS data",
-                "Factory note references", "Factory quality plan", "Special quality plan", "Quality plan impact" });
+                "Factory note references", "Factory quality plan", "Special quality plan", "Quality plan impact", "Tags and SAP numbers" });
             cboView.Name = "cboView";
             cboView.SelectedIndex = 0;
             cboView.SelectedIndexChanged += new EventHandler(cboView_SelectedIndexChanged);

@@ -78,3 +78,11 @@ INSERT INTO ITP_PROCEDURES_LNG VALUES (1, 1, 'PR-HT'), (1, 2, 'PR-HT'), (2, 1, '
 INSERT INTO QPLANS_LNG VALUES (7, 1, 'Cleaning', 'Cleaning to customer standard', 'Factory procedure FP-07', 'ISO 8501', 'QP-7');
 INSERT INTO FACTORY_QPLANS_L VALUES (1, 1, 1, 7, -1);
 INSERT INTO UOM_S VALUES ('bar a', 'bar', 'kPa a', 'bar g'), ('psia', 'psi', 'kPa', 'psig');
+INSERT INTO LIQUIDPROPERTIES_LNG VALUES (3, 1, 'Water'), (3, 2, 'Eau');
+INSERT INTO LIQUIDPROPERTIES_M VALUES (3, 1);
+INSERT INTO GASPROPERTIES_LNG VALUES (4, 1, 'Natural gas'), (4, 2, 'Gaz naturel');
+INSERT INTO GASPROPERTIES_M VALUES (4, 1);
+INSERT INTO FLUID_LNG VALUES (7, 1, 'Steam'), (7, 2, 'Vapeur'), (8, 1, 'Brine');
+INSERT INTO FLUID_M VALUES (7, 3), (8, 1);
+-- Cv curve 1: a fraction of rated Cv of 0.005 x travel up to 40 % travel, then 0.2 + 0.01 x (travel - 40) beyond.
+INSERT INTO CURVEFIT_S VALUES (1, 40, 0, 0.005, 0, 0, 0, 0, -0.2, 0.01, 0, 0, 0, 0);

@@ -80,7 +80,7 @@ INSERT INTO CO_LINE (LINE_NO, PRODUCT, DESCRIPTION, QTY, U_M, CONFIG_VERSION, CO
   (1, 1, 'Globe control valve 2"', 2, 'EA', '4.01', 'Complete', 7000, 3500, '11111111111111111111', 10, 0, 1,
    'Sized for 50 m3/h', 'Selected by sizing', '2026-03-02 00:00:00', '', 2, 0, 0, 'PRG00001'),
   (2, 2, 'Level controller', 1, 'EA', '4.01', 'Complete', 2500, 2500, '11111111111111111111', 20, 0, 1,
-   '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
+   '', '', '2026-03-02 00:00:00', '', 1, 1, 0, 'PRG00001'),
   (3, 10, 'Pressure regulator', 1, 'EA', '4.01', 'Complete', 1000, 1000, '11111111111111111111', 30, 0, 1,
    '', '', '2026-03-02 00:00:00', '', 1, 0, 0, 'PRG00001'),
   (4, 4, 'Actuator package', 1, 'EA', '4.01', 'Complete', 800, 800, '11111111111111111111', 40, 0, 1,
@@ -135,6 +135,18 @@ INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (5, 100, 'Parameters.ItemData.sValveTag', 'PRS-501', 0, 0),
   (5, 101, 'Parameters.ItemData.sItem', '50', 0, 0),
   (5, 102, 'Parameters.Pricing.iFactory', '1', 0, 0);
+-- Checks before printing and lookups: services, contacts, NACE, positioner
+INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
+  (1, 0, 'Parameters.ItemData.sService', 'Cooling water', 0, 0), (2, 0, 'Parameters.ItemData.sService', 'Drum level', 0, 0),
+  (3, 0, 'Parameters.ItemData.sService', 'Fuel gas', 0, 0),
+  (1, 0, 'Parameters.HiddenParms.User', 'J. Smith', 0, 0), (1, 0, 'Parameters.HiddenParms.UserPhone', '+44 113 496 0000', 0, 0),
+  (1, 0, 'Parameters.HiddenParms.UserLocation', 'Leeds', 0, 0), (2, 0, 'Parameters.HiddenParms.User', 'J. Smith', 0, 0),
+  (2, 0, 'Parameters.HiddenParms.UserPhone', '+44 113 496 0000', 0, 0), (2, 0, 'Parameters.HiddenParms.UserLocation', 'Leeds', 0, 0),
+  (1, 0, 'Parameters.Configuration.Valve.ConstructionDetails.iMaterialGroup', '2', 0, 0),
+  (1, 0, 'Parameters.sNACEStandard', 'NACE MR0175 / ISO 15156', 0, 0), (1, 0, 'Special.Positioner.bModel', '-1', 0, 0);
+INSERT INTO CO_LINE_VALIDATION_DETAIL VALUES (1, 1, 'Incomplete', '', '', '', '', '6900', '7000', '', '', '4.00'),
+  (2, 1, 'Complete', 'Yes', '', '', '', '7000', '7000', '6 weeks', '6 weeks', '4.01'),
+  (2, 2, 'Complete', '', '', '', '', '2500', '2500', '', '', '4.01');
 -- Inspection and test plans: ITP-A (standard, lines 1 and 2) and ITP-B (special, line 3)
 INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES
   (1, 0, 'QualityPlans.sITP', 'ITP-A', 0, 0), (2, 0, 'QualityPlans.sITP', 'ITP-A', 0, 0), (3, 0, 'QualityPlans.sITP', 'ITP-B', 0, 0);
@@ -229,6 +241,6 @@ INSERT INTO FACTORY_NOTES VALUES (1, 1, 'SYS01', 'Seat leakage', 'Seat leakage c
 INSERT INTO CO_LINE_FN VALUES (1, 1, 'SYS01'), (1, 2, 'UN-1');
 INSERT INTO QUOTE_TRS_HEADER VALUES (1, 1, 0, 5, 7, 'ATEX zone 1', 'PTB');
 INSERT INTO QUOTE_TRS_DETAIL VALUES (1, 1, 42, 'MODEL-42', -1);
-INSERT INTO TAG VALUES (1, 'PRG00001', 0, '1', 'S-1001', 'FV-101', ''), (1, 'PRG00001', 0, '2', 'S-1002', 'FV-102', ''),
-  (2, 'PRG00001', 0, '1', 'S-2001', 'LC-201', ''), (3, 'PRG00001', 0, '1', 'S-3001', 'PCV-301', ''),
-  (4, 'PRG00001', 0, '1', 'S-4001', 'XV-401', ''), (5, 'PRG00001', 0, '1', 'S-5001', 'PRS-501', '');
+INSERT INTO TAG VALUES (1, 'PRG00001', 0, '10', 'FV-101B', 'S-1002', '20'), (1, 'PRG00001', 0, '2', 'FV-101A', 'S-1001', '10'),
+  (2, 'PRG00001', 0, '1', 'LC-201', 'S-2001', ''), (3, 'PRG00001', 0, '1', 'PCV-301', 'S-3001', ''),
+  (4, 'PRG00001', 0, '1', 'XV-401', 'S-4001', ''), (5, 'PRG00001', 0, '1', 'PRS-501', 'S-5001', '');

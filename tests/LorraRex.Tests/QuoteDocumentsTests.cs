@@ -37,7 +37,7 @@ namespace LorraRex.Tests
                 Assert.Contains(rows, r => r.StartsWith("FV-101|A - Paint Procedure|Custom Paint Procedure (See Note Reference)|6(AB12)|"));
                 Assert.Contains(rows, r => r.StartsWith("|B - Quality Plans|Painting|QP-6|Special painting|"));
                 Assert.Contains(rows, r => r.StartsWith("|B - Quality Plans|Painting|QP-7|Cleaning|"));
-                Assert.Contains(rows, r => r.StartsWith("S-1001,S-1002|C - User Note|User Note|UN-1|Customer tagging|"));
+                Assert.Contains(rows, r => r.StartsWith("FV-101A,FV-101B|C - User Note|User Note|UN-1|Customer tagging|"));
             }
         }
 
@@ -59,9 +59,9 @@ namespace LorraRex.Tests
             using (frmMain form = Window("", 1, 2, 3))
             {
                 string[] rows = Rows(form, "mnuITP");
-                string planA = "ITP-A Standard - Valve ITP, valid for S-1001,S-1002 , S-2001 ";
+                string planA = "ITP-A Standard - Valve ITP, valid for FV-101A,FV-101B , LC-201 ";
                 Assert.Equal(new[] { "5", "20", "1001", "21", "28" }, rows.Where(r => r.StartsWith(planA + "|")).Select(r => r.Split('|')[1]));
-                Assert.Equal(new[] { "1002", "20", "21", "28" }, rows.Where(r => r.StartsWith("ITP-B Special - Regulator ITP, valid for S-3001 |")).Select(r => r.Split('|')[1]));
+                Assert.Equal(new[] { "1002", "20", "21", "28" }, rows.Where(r => r.StartsWith("ITP-B Special - Regulator ITP, valid for PCV-301 |")).Select(r => r.Split('|')[1]));
                 QSRC.typeITPOptions custom = form.m_qsrc.m_ITPOptions.Cast<QSRC.typeITPOptions>().First();
                 Assert.Equal("Extra final check", custom.sRequirment);
                 Assert.Equal("Inspection", custom.sCategory);
