@@ -1,4 +1,3 @@
-using VersionedReports.Classes;
 
 namespace ValSpeQPEDExport
 {

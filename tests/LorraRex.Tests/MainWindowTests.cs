@@ -24,7 +24,7 @@ namespace LorraRex.Tests
             {
                 form.Show();
                 ListView lines = Find<ListView>(form, "lvLines");
-                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, lines.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, lines.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal("Level controller", lines.Items[1].SubItems[2].Text);
                 Assert.Contains("Acme Chemicals", Find<Label>(form, "lblHeader").Text);
 

@@ -41,8 +41,8 @@ namespace VSAPEdit.Tests
             using (frmMain form = new frmMain(Stand.Quote()))
             {
                 DataGridView grid = Grid(form);
-                Assert.Equal(6, grid.Rows.Count);
-                Assert.Equal(new object[] { 20, 10, null, null, null, null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SAP_LINE_NUMBER"].Value as int?).Cast<object>());
+                Assert.Equal(7, grid.Rows.Count);
+                Assert.Equal(new object[] { 20, 10, null, null, null, null, null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SAP_LINE_NUMBER"].Value as int?).Cast<object>());
                 Assert.Equal("4500123", Find<TextBox>(form, "txtSAPOrder").Text);
                 Assert.Equal("Customer PO: PO-4711", Find<Label>(form, "lblCustomerPO").Text);
                 Assert.True(grid.Columns["LINE_NO"].ReadOnly);
@@ -78,7 +78,7 @@ namespace VSAPEdit.Tests
                 grid.Rows[0].Cells["LINE_NO"].Selected = true;
                 grid.Rows[3].Cells["LINE_NO"].Selected = true;
                 Assert.Empty(Stand.Answering(() => Find<Button>(form, "cmdAutoFill").PerformClick()));
-                Assert.Equal(6, Grid(form).Rows.Count);
+                Assert.Equal(7, Grid(form).Rows.Count);
             }
             Assert.Equal(new[] { "1000", "2000", "3000" }, Read(quote, "SELECT CHAR2 FROM TAG WHERE LINE_NO IN (1, 3) ORDER BY LINE_NO, TAG_NUM"));
             Assert.Equal(new[] { "" }, Read(quote, "SELECT CHAR2 FROM TAG WHERE LINE_NO = 2"));
