@@ -236,6 +236,17 @@ namespace LorraRex
         }
 
         /// <summary>
+        /// Loads the inspection and test plans of the lines into m_ITP, when the quote has any.
+        /// </summary>
+        private bool LoadITP(string sLines)
+        {
+            if (sLines == "" || !m_qsrc.checkITP())
+                return false;
+            m_qsrc.LoadITP(sLines);
+            return true;
+        }
+
+        /// <summary>
         /// The options of each inspection and test plan of the checked lines, under the plan and
         /// the items it is valid for.
         /// </summary>
@@ -243,9 +254,8 @@ namespace LorraRex
         {
             string sLines = CheckedLines();
             ArrayList rows = new ArrayList();
-            if (sLines != "" && m_qsrc.checkITP())
+            if (LoadITP(sLines))
             {
-                m_qsrc.LoadITP(sLines);
                 foreach (QSRC.typeITP itp in m_qsrc.m_ITP)
                 {
                     int iITP_ID = int.Parse(m_qsrc.getITPID(itp.sDesignation));
@@ -274,9 +284,8 @@ namespace LorraRex
         {
             string sLines = CheckedLines();
             ArrayList rows = new ArrayList();
-            if (sLines != "" && m_qsrc.checkITP())
+            if (LoadITP(sLines))
             {
-                m_qsrc.LoadITP(sLines);
                 foreach (QSRC.typeITP itp in m_qsrc.m_ITP)
                 {
                     rows.Add(new DictionaryEntry(itp.sDesignation + " comments", m_qsrc.getITPComments(itp.sDesignation)));

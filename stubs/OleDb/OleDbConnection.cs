@@ -37,6 +37,11 @@ namespace System.Data.OleDb
         private SqliteConnection sqlite;
         private readonly List<OleDbDataReader> readers = new List<OleDbDataReader>();
 
+        static OleDbConnection()
+        {
+            SqliteFunction.RegisterFunction(typeof(JetVal));
+        }
+
         public override string ConnectionString
         {
             get { return connectionString; }
@@ -93,7 +98,6 @@ namespace System.Data.OleDb
                 throw new OleDbException("Could not find file '" + DataSource + "'.", null);
             SqliteConnection c = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True");
             c.Open();
-            SqliteFunction.RegisterFunction(typeof(JetVal));
             sqlite = c;
         }
 
