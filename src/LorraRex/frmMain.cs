@@ -127,6 +127,9 @@ namespace LorraRex
             if (lvLines.SelectedItems.Count == 1)
             {
                 m_qsrc.LoadLine(lvLines.SelectedItems[0].Text);
+                // A line without a plan leaves these lists as the previous line left them.
+                m_qsrc.m_FactoryQPlan.Clear();
+                m_qsrc.m_fqp_special.Clear();
                 m_qsrc.LaodFactoryQPlans();
                 m_qsrc.LoadQp_Impact();
                 m_qsrc.Load_Technical_notes();
