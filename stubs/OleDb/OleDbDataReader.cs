@@ -34,6 +34,8 @@ namespace System.Data.OleDb
         private void NameRepeatedColumns(string sql)
         {
             Match select = Regex.Match(sql, @"^\s*SELECT\s+(?:DISTINCT\s+)?(.*?)\s+FROM\s", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!select.Success)
+                return;
             List<string> items = new List<string>();
             int depth = 0, start = 0;
             string list = select.Groups[1].Value;
@@ -49,7 +51,7 @@ namespace System.Data.OleDb
                 else if (list[i] == ')')
                     depth--;
             }
-            if (!select.Success || items.Count != names.Length)
+            if (items.Count != names.Length)
                 return;
             string[] bare = (string[])names.Clone();
             for (int i = 0; i < names.Length; i++)
