@@ -132,11 +132,6 @@ namespace VSAPEdit
             e.Cancel = !AskToSave();
         }
 
-        private void mnuSave_Click(object sender, EventArgs e)
-        {
-            Save();
-        }
-
         private void mnuExit_Click(object sender, EventArgs e)
         {
             Close();
@@ -192,7 +187,7 @@ namespace VSAPEdit
             mnuSave.Enabled = false;
             mnuSave.Name = "mnuSave";
             mnuSave.Text = "&Save";
-            mnuSave.Click += new EventHandler(mnuSave_Click);
+            mnuSave.Click += new EventHandler(cmdSave_Click);
             // 
             // mnuExit
             // 
