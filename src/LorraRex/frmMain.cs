@@ -49,6 +49,7 @@ namespace LorraRex
         {
             InitializeComponent();
             menuStrip1.Visible = false;
+            lblHeader.Visible = false;
             splitContainer1.Visible = false;
             lblUsage.Text = "Usage:\r\n"
                 + "  LorraRex                     opens the main window\r\n"
@@ -310,10 +311,13 @@ namespace LorraRex
         {
             string sLines = CheckedLines();
             ArrayList rows = new ArrayList();
+            if (sLines == "")
+            {
+                ShowList(rows);
+                return;
+            }
             foreach (string sLine in sLines.Split(','))
             {
-                if (sLine == "")
-                    continue;
                 int iLine = int.Parse(sLine);
                 rows.Add(new DictionaryEntry("Line " + sLine + ": all options selected", m_qsrc.isLineVaild(iLine).ToString()));
                 rows.Add(new DictionaryEntry("Line " + sLine + ": frozen", m_qsrc.isFreezed.ToString()));

@@ -57,6 +57,14 @@ namespace LorraRex.Tests
             Assert.Contains("[2]", Assert.Single(boxes));
         }
 
+        [Fact]
+        public void ChecksWithNoLineCheckedShowNothing()
+        {
+            string[] boxes;
+            Assert.Empty(Checks("", "Professional", new int[0], out boxes));
+            Assert.Empty(boxes);
+        }
+
         [Theory]
         [InlineData("standard", "True")]
         [InlineData("Professional", "False")]

@@ -15,6 +15,8 @@ namespace LorraRex.Tests
                 Assert.True(usage.Visible);
                 Assert.Contains("LorraRex /?", usage.Text);
                 Assert.Contains("LorraRex <quote.vnx> <mode>", usage.Text);
+                foreach (Control other in form.Controls)
+                    Assert.False(other != usage && other.Visible && other.Bounds.IntersectsWith(usage.Bounds), other.Name + " lies over the usage");
             }
         }
     }
