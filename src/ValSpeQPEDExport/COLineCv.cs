@@ -1,63 +1,10 @@
 namespace ValSpeQPEDExport
 {
     /// <summary>
-    /// This class represents a order line of control valves
+    /// This class represents a order line of control valves. It holds the same choices and mapped
+    /// codes as a self-contained valve line, and they start the same way.
     /// </summary>
-    class COLineCv : COLine
+    class COLineCv : COLineScv
     {
-        public int seriesid;
-        public string series;
-        public cfgAttribute model;
-        public cfgAttribute bonnettype;
-        public cfgAttribute trimtype;
-        public cfgAttribute seatringtype;
-        public cfgAttribute size;
-        public cfgAttribute rating;
-        public cfgAttribute endconnection;
-        public cfgAttribute outletschedule;
-        public cfgAttribute bodymatl;
-        public cfgAttribute bolting;
-        public string mappedmodel;
-        public string mappedsize;
-        public string mappedrating;
-        public string mappedendconnection;
-        public string mappedbodymatl;
-        public string mappedbolting;
-
-        /// <summary>
-        /// Every choice starts empty and marked standard, so an unconfigured line exports blanks
-        /// rather than null.
-        /// </summary>
-        public COLineCv()
-        {
-            seriesid = 0;
-            series = string.Empty;
-            model.attrValue = string.Empty;
-            model.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            bonnettype.attrValue = string.Empty;
-            bonnettype.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            trimtype.attrValue = string.Empty;
-            trimtype.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            seatringtype.attrValue = string.Empty;
-            seatringtype.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            size.attrValue = string.Empty;
-            size.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            rating.attrValue = string.Empty;
-            rating.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            endconnection.attrValue = string.Empty;
-            endconnection.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            outletschedule.attrValue = string.Empty;
-            outletschedule.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            bodymatl.attrValue = string.Empty;
-            bodymatl.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            bolting.attrValue = string.Empty;
-            bolting.attrType = CFG_ATTR_TYPE.ATTR_STANDARD;
-            mappedmodel = string.Empty;
-            mappedsize = string.Empty;
-            mappedrating = string.Empty;
-            mappedendconnection = string.Empty;
-            mappedbodymatl = string.Empty;
-            mappedbolting = string.Empty;
-        }
     }
 }
