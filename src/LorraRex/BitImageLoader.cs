@@ -31,6 +31,8 @@ namespace LorraRex
         private static extern IntPtr LoadBitmap(IntPtr hinst, int resId);
         [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
         private static extern bool FreeLibrary(IntPtr hModule);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         private const string REGKEYNAME = @"Software\DORVOZO\ValSpeQ\Paths";
         private const string REGVALNAME = "LibPath";
         private const string SKETCHLIBNAME = @"MNSketch.dll";
@@ -86,15 +88,18 @@ namespace LorraRex
                 // and the result is still an empty string.
                 IntPtr hBitmap = LoadBitmap(hMod, num[i]);
                 if (hBitmap == IntPtr.Zero)
-                    return "";
+                    break;
+                // FromHbitmap copies the bitmap, so the GDI handle is freed at once.
                 drawing_images.Add(num[i], System.Drawing.Image.FromHbitmap(hBitmap));
+                DeleteObject(hBitmap);
             }
+            FreeLibrary(hMod);
             return "";
         }
         public System.Drawing.Bitmap getbitmap(int id)
         {
-            // The whole library is reloaded on every call; an id that is not a bitmap resource
-            // throws KeyNotFoundException.
+            // The whole library is loaded and freed again on every call; an id that is not a
+            // bitmap resource throws KeyNotFoundException.
             loadbitmap();
             return drawing_images[id];
         }

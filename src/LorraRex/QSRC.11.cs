@@ -173,7 +173,8 @@ namespace LorraRex
 					}
 					// On a match the loop stops here, so the first entry with this name and
 					// revision wins and later duplicates are ignored.
-					szValue = cor.paramvalue.Trim();
+					if (cor.deci1 == 0)
+						szValue = cor.paramvalue.Trim();
 					break;
 				}
 				else
@@ -219,6 +220,7 @@ namespace LorraRex
 					else
 					{
 						szValue = cor.deci1;
+						break;
 					}
 				}
 				else
@@ -515,6 +517,8 @@ namespace LorraRex
 				{
 					szValue = dreader.GetValue(dreader.GetOrdinal("GENERIC_MATERIAL")).ToString(); 
 				}
+				dreader.Close();
+				sel.Dispose();
 				if (szValue == "")
 				{
 					szValue = GetParmValue(parmname);

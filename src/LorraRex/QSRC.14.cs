@@ -258,7 +258,7 @@ namespace LorraRex
         public int getITPTypeID(int ITPID)
         {
             string sSQL;
-            string _ITPTypeID="";
+            string _ITPTypeID="0";
             try
             {
                 sSQL = "Select ITP_TYPE_ID from QUOTE_ITP_HEADER where ITP_ID = " + ITPID.ToString();
@@ -285,8 +285,8 @@ namespace LorraRex
                     System.Environment.Exit(7);
                 }
             }	
-            // The conversion runs outside the try. An empty id left by a handled failure raises
-            // FormatException to the caller, and a type id above 32767 overflows Int16.
+            // The conversion runs outside the try. A handled failure leaves the id at 0, and a
+            // type id above 32767 overflows Int16.
             return Convert.ToInt16( _ITPTypeID);
         }
 

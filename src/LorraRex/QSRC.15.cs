@@ -80,8 +80,9 @@ namespace LorraRex
 					QPI.sStandard = oReader.GetValue(oReader.GetOrdinal("ITP_STANDARD")).ToString();
 					QPI.sGrp = oReader.GetValue(oReader.GetOrdinal("Grp")).ToString();
 
-					// When no warehouse row exists for this option, the ref values keep whatever
-					// the previous option set. If several rows exist, the last row read wins.
+					// When no warehouse row exists for this option, the values stay empty. If
+					// several rows exist, the last row read wins.
+					sORG1 = sORG2 = sORG3 = sProc = sAcceptance = "";
 					getITP_InspectionPoints( iITP_ID, QID, ref sORG1, ref sORG2, ref sORG3, ref bDocs, ref sProc,ref sAcceptance);
 
 					QPI.sORG1 = sORG1;
@@ -130,6 +131,7 @@ namespace LorraRex
 						QPI.sGrp = "A";
 						QPI.sStandard = oReader.GetValue(oReader.GetOrdinal("ITP_STANDARD")).ToString();
 
+						sORG1 = sORG2 = sORG3 = sProc = sAcceptance = "";
 						getITP_InspectionPoints( iITP_ID, QID, ref sORG1, ref sORG2, ref sORG3, ref bDocs, ref sProc,ref sAcceptance);
 
 						QPI.sORG1 = sORG1;
@@ -220,6 +222,7 @@ namespace LorraRex
 
 						QPI.sStandard = oReader.GetValue(oReader.GetOrdinal("ITP_STANDARD")).ToString();
 
+						sORG1 = sORG2 = sORG3 = sProc = sAcceptance = "";
 						getITP_InspectionPoints( iITP_ID, QID, ref sORG1, ref sORG2, ref sORG3, ref bDocs, ref sProc,ref sAcceptance);
 
 						QPI.sORG1 = sORG1;
@@ -426,10 +429,11 @@ namespace LorraRex
 				System.Text.StringBuilder sb = new System.Text.StringBuilder(sCHAR4);
 				// After the first Remove, later characters shift left by one. Index 15 therefore
 				// removes the character originally at index 16. For "ABCD0EFGHIJKLMNO0P", both
-				// '0's are removed. CHAR4 must hold at least 17 characters, or Remove throws
-				// ArgumentOutOfRangeException.
-				sb.Remove(4, 1);
-				sb.Remove(15,1);
+				// '0's are removed. A shorter CHAR4 loses only the characters it holds.
+				if(sb.Length > 4)
+					sb.Remove(4, 1);
+				if(sb.Length > 15)
+					sb.Remove(15,1);
 				sCHAR4 = sb.ToString();
 
 				// A '0' anywhere in the remaining string means an unselected option. An empty

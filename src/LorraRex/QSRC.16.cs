@@ -618,6 +618,10 @@ namespace LorraRex
 		 			System.Environment.Exit(7);
 		 		}
 		 	}
+		 	finally
+		 	{
+		 		myConnection2.Close();
+		 	}
 		 }
 
 		 

@@ -951,16 +951,16 @@ namespace LorraRex
                 {
                     cnt = int.Parse(vnxreader.GetValue(vnxreader.GetOrdinal("cnt")).ToString());
                 }
-                if (cnt > 0)
-                {
-                    return false;
-                }
-
                 if (!vnxreader.IsClosed)
                 {
                     vnxreader.Close();
                 }
                 vnxcmd.Dispose();
+
+                if (cnt > 0)
+                {
+                    return false;
+                }
             }
             catch (Exception err)
             {

@@ -204,9 +204,9 @@ namespace LorraRex
                 {
                     typeCOREV tp = new typeCOREV();
                     tp.paramvalue = rd.GetValue(rd.GetOrdinal("NEW_VALUE")).ToString().Trim();
-                    // Only one value per parameter name can be stored here, so a parameter changed
-                    // in several revisions needs a key that is not yet present.
-                    m_CO_REV.Add(rd.GetValue(rd.GetOrdinal("PARAMNAME")).ToString(), tp);
+                    // Only one value per parameter name is stored here: rows come in revision
+                    // order, so a parameter changed in several revisions keeps its latest value.
+                    m_CO_REV[rd.GetValue(rd.GetOrdinal("PARAMNAME")).ToString()] = tp;
                 }
                 if (!rd.IsClosed) { rd.Close(); }
                 cmd.Dispose();

@@ -180,6 +180,7 @@ namespace LorraRex
         for (int i = 0; i < iQA.Count; i++) // loop over selected notes
         {
           QAId = (Int64)iQA[i];
+          anote.szNoteReference = QAId.ToString();
           // In factory mode, plans that are already standard are left out so that only the extra
           // ones print.
           if (m_bFactory)

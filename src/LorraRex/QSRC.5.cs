@@ -43,6 +43,8 @@ namespace LorraRex
                     newUnit = sGageunit;
 
                 }
+                drUnit.Close();
+                c.Dispose();
             }
             catch (Exception e)
             {
@@ -97,6 +99,7 @@ namespace LorraRex
                 Dc.sORG3WH = "";
                 Dc.sCritria = "";
                 Dc.sRev = "";
+                Dc.sSamplePlan = "";
                 Dc.sIProcedure = "";
 
                 while (dritpWH.Read())
@@ -806,6 +809,8 @@ namespace LorraRex
         /// </summary>
         private void LoadItemFactoryNotePrices(string szline)
         {
+            OleDbCommand ojbGen = null;
+            OleDbDataReader drGetting = null;
             try
             {
                 string szOleDbCommand;
@@ -824,8 +829,8 @@ namespace LorraRex
                 szOleDbCommand += "AND CO_LINE_FN.LINE_NO = ";
                 szOleDbCommand += szline;
                 szOleDbCommand += " ORDER BY FACTORY_NOTES.REFERENCE;";
-                OleDbCommand ojbGen = new OleDbCommand(szOleDbCommand, m_vnxconn);
-                OleDbDataReader drGetting = ojbGen.ExecuteReader();
+                ojbGen = new OleDbCommand(szOleDbCommand, m_vnxconn);
+                drGetting = ojbGen.ExecuteReader();
                 struse.nSubSort = 0;
                 string sReference;
                 string sTitle;
@@ -835,6 +840,9 @@ namespace LorraRex
                     sReference = drGetting.GetValue(drGetting.GetOrdinal("REFERENCE")).ToString();
                     sTitle = drGetting.GetValue(drGetting.GetOrdinal("TITLE")).ToString();
                     sPrice = drGetting.GetValue(drGetting.GetOrdinal("LIST_PRICE")).ToString();
+                    // A note without a list price is skipped like one priced at zero.
+                    if (sPrice == "")
+                        continue;
 
                     // The component label reads "reference-title".
                     struse.szComponent = sReference;
@@ -870,6 +878,11 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(e.Message, "LoadItemFactoryNotePrices", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
                     System.Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (drGetting != null) drGetting.Close();
+                if (ojbGen != null) ojbGen.Dispose();
             }
         }
         #endregion

@@ -19,6 +19,8 @@ namespace LorraRex
        /// </summary>
        private void LoadItemFactoryNotePricesExcel(string szline, ArrayList m_CurrentComponentPrices)
        {
+           System.Data.OleDb.OleDbCommand cmd = null;
+           System.Data.OleDb.OleDbDataReader DR = null;
            try
            {
 
@@ -40,11 +42,11 @@ namespace LorraRex
                sqlstr = sqlstr + "AND CO_LINE_FN.LINE_NO = ?";
                sqlstr = sqlstr + " ORDER BY FACTORY_NOTES.REFERENCE;";
 
-               System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sqlstr, m_vnxconn);
+               cmd = new System.Data.OleDb.OleDbCommand(sqlstr, m_vnxconn);
                // A null line number is sent as DBNull, so the query matches no rows instead of
                // failing.
                cmd.Parameters.AddWithValue("@LINE_NO", (object)szline ?? DBNull.Value);
-               System.Data.OleDb.OleDbDataReader DR = cmd.ExecuteReader();
+               DR = cmd.ExecuteReader();
 
                string sZFN;
                string sZN;
@@ -55,9 +57,11 @@ namespace LorraRex
                {
                    sZFN = DR.GetValue(DR.GetOrdinal("REFERENCE")).ToString();
                    sZN = DR.GetValue(DR.GetOrdinal("TITLE")).ToString();
-                   // A NULL LIST_PRICE becomes an empty string here, and the conversion below then
-                   // throws, which sends the whole load to the catch block.
+                   // A NULL LIST_PRICE becomes an empty string here; such a note has no price
+                   // and is skipped like one priced at zero.
                    sZPriceList = DR.GetValue(DR.GetOrdinal("LIST_PRICE")).ToString();
+                   if (sZPriceList == "")
+                       continue;
 
                    sItem.szComponent = sZFN;
                    sItem.szComponent = sItem.szComponent + "-";
@@ -97,6 +101,11 @@ namespace LorraRex
                    System.Environment.Exit(7);
                }
 
+           }
+           finally
+           {
+               if (DR != null) DR.Close();
+               if (cmd != null) cmd.Dispose();
            }
 
        }

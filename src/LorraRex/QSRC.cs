@@ -315,10 +315,10 @@ namespace LorraRex
 					ExceptionHandler.WriteLog(ex.Message,"CheckCO","QSRC",ref notifyIcon1, sVNXFile, sPrintStartTime);
 					Environment.Exit(7);
 				}
+				// In iAppMode 0 a handled exception does not exit; the file is not verified.
+				return false;
 			}
 
-			// In iAppMode 0 a handled exception does not exit, so control falls through to here
-			// and returns true.
 			return true;
 		}
 

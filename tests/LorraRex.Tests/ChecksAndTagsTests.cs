@@ -66,12 +66,13 @@ namespace LorraRex.Tests
         }
 
         [Theory]
-        [InlineData("standard", "True")]
-        [InlineData("Professional", "False")]
-        public void TheStandardEditionIgnoresTheMaterialOptions(string edition, string valid)
+        [InlineData("standard", "11110111111111110111", "True")]
+        [InlineData("Professional", "11110111111111110111", "False")]
+        [InlineData("standard", "111101", "True")]
+        public void TheStandardEditionIgnoresTheMaterialOptions(string edition, string char4, string valid)
         {
             string[] boxes;
-            string[] rows = Checks("UPDATE CO_LINE SET CHAR4 = '11110111111111110111' WHERE LINE_NO = 1;", edition, new[] { 1 }, out boxes);
+            string[] rows = Checks("UPDATE CO_LINE SET CHAR4 = '" + char4 + "' WHERE LINE_NO = 1;", edition, new[] { 1 }, out boxes);
             Assert.Contains("Line 1: all options selected=" + valid, rows);
         }
 

@@ -68,6 +68,14 @@ namespace LorraRex.Tests
             Assert.Equal(new[] { "Parameters.Body.iBodyMaterial", "Parameters.Body.sBodyMaterial", "Parameters.Sizing.ValveActuator.ValveSelection.fRatedCv" }, q.m_CO_REV.Keys.Cast<string>());
         }
     
+        [Fact]
+        public void AParameterChangedInTwoRevisionsKeepsItsLatestValue()
+        {
+            QSRC q = Load("1", 1, "INSERT INTO CO_LINE_REV_DETAIL VALUES (1, 'A', 2, 3, 110, 'Body material', 'WCB', 'CF8M');");
+            Assert.Empty(Stand.Answering(() => q.LoadCOREV("1")));
+            Assert.Equal("CF8M", ((QSRC.typeCOREV)q.m_CO_REV["Parameters.Body.sBodyMaterial"]).paramvalue);
+        }
+
         [Theory]
         [InlineData(1, "C - User Notes", "Seat leakage", "Seat leakage class IV", "A - Paint Procedure")]
         [InlineData(2, "C - Commentaires techniques", "Etancheite du siege", "Classe de fuite IV selon CEI 60534-4", "A - Procedure de peinture")]

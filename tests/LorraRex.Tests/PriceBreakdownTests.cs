@@ -7,6 +7,10 @@ namespace LorraRex.Tests
     /// <summary>The price breakdown LoadLine builds for each product, and the discount templates.</summary>
     public class PriceBreakdownTests
     {
+        /// <summary>A factory note without a list price on lines 1 and 3: it is left out of the breakdown.</summary>
+        private const string UnpricedNote = "INSERT INTO FACTORY_NOTES VALUES (3, 2, 'UN-2', 'Site handover', 'By the site team', NULL);"
+            + "INSERT INTO CO_LINE_FN VALUES (1, 3, 'UN-2'), (3, 3, 'UN-2');";
+
         /// <summary>Each row as "category|component|subcomponent|list|charge|CN|discount|net".</summary>
         private static string[] Rows(QSRC q)
         {
@@ -25,7 +29,7 @@ namespace LorraRex.Tests
                 "Factory Notes|UN-1-Customer tagging||||125.5|0|125.5",
                 "User Accessories|Filter regulator|(+) Accessory 1| ||500|20|400",
                 "Net Adders|Tagging|| ||75|0|75",
-            }, Rows(LineDataTests.Load("1")));
+            }, Rows(LineDataTests.Load("1", 1, UnpricedNote)));
         }
 
         [Fact]
@@ -51,7 +55,7 @@ namespace LorraRex.Tests
         [Fact]
         public void RegulatorWithADiscountedFactoryNote()
         {
-            QSRC q = LineDataTests.Load("3", 1, "INSERT INTO CO_LINE_FN VALUES (3, 2, 'UN-1'), (3, 1, 'SYS01');"
+            QSRC q = LineDataTests.Load("3", 1, UnpricedNote + "INSERT INTO CO_LINE_FN VALUES (3, 2, 'UN-1'), (3, 1, 'SYS01');"
                 + "INSERT INTO CONFIG (LINE, PARAMTAG, PARAMNAME, PARAMVALUE, DECI1, INTE2) VALUES (3, 0, 'Pricing.fFNDiscount', '10', 0, 0);");
             Assert.Equal(new[]
             {

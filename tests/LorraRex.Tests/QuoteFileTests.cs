@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace LorraRex.Tests
@@ -43,17 +44,19 @@ namespace LorraRex.Tests
             Assert.Equal("0", q.m_CO.SERIALPLATE_LANG2_ID);
         }
 
-        [Fact]
-        public void AQuoteWithAnEmptyCoTableIsRefusedAndThePreviousQuoteOpensAgain()
+        [Theory]
+        [InlineData("DELETE FROM CO;")]
+        [InlineData("DROP TABLE CO;")]
+        public void AQuoteWithoutACoRecordIsRefusedAndThePreviousQuoteOpensAgain(string quoteSql)
         {
             Stand.Master();
             QSRC q = new QSRC();
             string good = Stand.Quote();
             Assert.True(q.LoadFile(good));
             bool loaded = true;
-            var boxes = Stand.Answering(() => loaded = q.LoadFile(Stand.Quote("DELETE FROM CO;")));
+            var boxes = Stand.Answering(() => loaded = q.LoadFile(Stand.Quote(quoteSql)));
             Assert.False(loaded);
-            Assert.Equal(new[] { "Master Record not found." }, boxes);
+            Assert.Equal("Master Record not found.", boxes.Last());
             q.LoadCO();
             Assert.Equal("PRG00001", q.m_CO.quoteno);
         }
