@@ -94,6 +94,7 @@ namespace VSAPEdit
             }
             else
             {
+                this.IsValid = false;
                 System.Console.WriteLine("Unable to validate vnx file");
             }
         }
@@ -128,11 +129,14 @@ namespace VSAPEdit
             {
                 DataTable temp = new DataTable();
             
-                // With no line numbers, the adapter keeps whatever select command it had before,
-                // which covers all active lines.
+                // With no line numbers, the select command covers all active lines.
                 if (LineNos.Count() > 0)
                 {
                     dataAdapter.SelectCommand = NewSelectCmd(LineNos);
+                }
+                else
+                {
+                    dataAdapter.SelectCommand = NewSelectCmd();
                 }
                 dataAdapter.Fill(temp);
                 // The text SAP column is cloned, then retyped to a nullable int. Only this column
@@ -184,7 +188,10 @@ namespace VSAPEdit
         public void Save()
         {
             SaveSAPLineNumbers();
-            SaveSAPOrderNumber();
+            if (hasUnsavedSAPOrderNumber)
+            {
+                SaveSAPOrderNumber();
+            }
         }
 
         /// <summary>
@@ -238,13 +245,13 @@ namespace VSAPEdit
                 throw new Exception("SAP line number must be unique");
             }
             DataTable dirty = sapLineNos.GetChanges();
-            // Changes are accepted before the update runs. If the update throws, the edits are no
-            // longer seen as unsaved.
-            sapLineNos.AcceptChanges();
             if (dirty != null)
             {
                 dataAdapter.Update(dirty);
             }
+            // Changes are accepted only once the update has run. If it throws, the edits stay
+            // unsaved.
+            sapLineNos.AcceptChanges();
         }
 
         public void ReadSAPOrderNumber()
@@ -282,15 +289,21 @@ namespace VSAPEdit
                 SAPORDER.Value = sapOrderNumber;
             }
             comUpdate.Parameters.Add(SAPORDER);
-            // Disposing the connection here closes it. The connection string is then set again so
-            // the object can be reused.
-            using (comUpdate.Connection)
+            // Disposing the connection here closes it. The connection string is then set again, even
+            // after a failure, so the object can be reused.
+            try
             {
-                comUpdate.Connection.Open();
-                comUpdate.ExecuteNonQuery();
+                using (comUpdate.Connection)
+                {
+                    comUpdate.Connection.Open();
+                    comUpdate.ExecuteNonQuery();
+                }
             }
-            // Unlike the FilePath setter, this adds no trailing space after the path.
-            conn.ConnectionString = @"Provider=Microsoft.JET.OLEDB.4.0; Data Source=" + filePath + ";"; ;
+            finally
+            {
+                // Unlike the FilePath setter, this adds no trailing space after the path.
+                conn.ConnectionString = @"Provider=Microsoft.JET.OLEDB.4.0; Data Source=" + filePath + ";"; ;
+            }
             hasUnsavedSAPOrderNumber = false;
         }
 
@@ -303,11 +316,14 @@ namespace VSAPEdit
             if (VnxLineNumbers.Count() > 0)
             {
                 ReadSAPLineNumbers(VnxLineNumbers);
+                if (!this.IsValid)
+                {
+                    return;
+                }
                 int newLineValue = SAP_INITIAL_VALUE;
                 var objs = VnxLineNumbers.Select(x => x.ToString()).ToArray();
                 var objArr = string.Join(",", objs);
-                // Runs only if ReadSAPLineNumbers filled the table. If validation failed, this
-                // filters whatever the table already held.
+                // Runs only if ReadSAPLineNumbers validated the lines and filled the table.
                 foreach (DataRow dr in sapLineNos.Select("LINE_NO in (" + objArr + ")"))
                 {
                     dr.SetField<int>(SAP_LINE_NUMBER_NAME, newLineValue);
@@ -430,17 +446,23 @@ namespace VSAPEdit
             OleDbCommand cmdSelect = new OleDbCommand(sql, conn);
             DataTable temp = new DataTable();
             // Disposing the shared connection closes it. The saved connection string is put back
-            // afterwards so later calls still reach the file.
-            using (OleDbConnection cn = conn)
+            // afterwards, even after a failure, so later calls still reach the file.
+            try
             {
-                cmdSelect.Connection.Open();
-                using (IDataReader dr = cmdSelect.ExecuteReader())
+                using (OleDbConnection cn = conn)
                 {
-                    temp.Load(dr);
+                    cmdSelect.Connection.Open();
+                    using (IDataReader dr = cmdSelect.ExecuteReader())
+                    {
+                        temp.Load(dr);
+                    }
+                    cmdSelect.Connection.Close();
                 }
-                cmdSelect.Connection.Close();
             }
-            conn.ConnectionString = currentConnectionString;
+            finally
+            {
+                conn.ConnectionString = currentConnectionString;
+            }
             return temp;
         }
     }

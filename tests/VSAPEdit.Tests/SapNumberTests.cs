@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LorraRex.Tests;
@@ -97,6 +98,50 @@ namespace VSAPEdit.Tests
                 Stand.Answering(() => form.Close(), DialogResult.No);
             }
             Assert.Equal(new[] { "" }, Read(quote, "SELECT CHAR2 FROM TAG WHERE LINE_NO = 2"));
+        }
+
+        [Fact]
+        public void AFailedSaveKeepsTheEditsUnsaved()
+        {
+            string quote = Stand.Quote();
+            using (frmMain form = new frmMain(quote))
+            {
+                DataGridView grid = Grid(form);
+                grid.Rows[2].Cells["SAP_LINE_NUMBER"].Value = 30;
+                File.Delete(quote);
+                Assert.Single(Stand.Answering(() => Find<Button>(form, "cmdSave").PerformClick()));
+                Assert.True(form.m_quote.HasUnsavedChanges);
+                Stand.Answering(() => form.Close(), DialogResult.No);
+            }
+        }
+
+        [Fact]
+        public void AutoFillOfALineThatNoLongerMatchesItsQuantityWritesNothing()
+        {
+            string quote = Stand.Quote();
+            using (frmMain form = new frmMain(quote))
+            {
+                DataGridView grid = Grid(form);
+                Read(quote, "UPDATE CO_LINE SET QTY = 3 WHERE LINE_NO = 1");
+                grid.ClearSelection();
+                grid.Rows[0].Cells["LINE_NO"].Selected = true;
+                Stand.Answering(() => Find<Button>(form, "cmdAutoFill").PerformClick());
+            }
+            Assert.Equal(new[] { "20", "10" }, Read(quote, "SELECT CHAR2 FROM TAG WHERE LINE_NO = 1 ORDER BY TAG_NUM"));
+        }
+
+        [Fact]
+        public void AQuoteReadAgainWithoutLinesHoldsEveryLineAndSavingItKeepsTheOrderNumberItDidNotRead()
+        {
+            string quote = Stand.Quote();
+            QuoteVnx vnx = new QuoteVnx(quote);
+            vnx.ReadSAPLineNumbers(1);
+            vnx.ReadSAPLineNumbers();
+            Assert.Equal(7, vnx.SAPLineNumbers.Rows.Count);
+            vnx.SAPLineNumbers.Rows[2]["SAP_LINE_NUMBER"] = 30;
+            vnx.Save();
+            Assert.Equal(new[] { "30" }, Read(quote, "SELECT CHAR2 FROM TAG WHERE LINE_NO = 2"));
+            Assert.Equal(new[] { "4500123" }, Read(quote, "SELECT INTE2 FROM CO"));
         }
 
         [Fact]
