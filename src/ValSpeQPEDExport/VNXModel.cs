@@ -997,7 +997,7 @@ namespace ValSpeQPEDExport
 			double version = 0.0;
 			string verstr;
 			DBEngine dbEngine;
-			Database vnxDatabase;
+			Database vnxDatabase = null;
 			Container vnxContainer;
 			Document vnxDocument;
 			Property vnxProperty;
@@ -1017,15 +1017,18 @@ namespace ValSpeQPEDExport
 			}
 			catch(Exception)
 			{
+				if (vnxDatabase != null)
+					vnxDatabase.Close();
 				verstr = "0.00";
 			}
 
 			// Only the first two dot-separated parts are kept, so "4.01.7" becomes "4.01" and
-			// parses to 4.01. When the DAO lookup fails, the fallback "0.00" parses to 0.0, which
-			// LoadVNX then rejects as below the minimum.
+			// parses to 4.01, whatever the machine's culture; "4" stays "4". When the DAO lookup
+			// fails, the fallback "0.00" parses to 0.0, which LoadVNX then rejects as below the
+			// minimum.
 			string[] nums = verstr.Split(".".ToCharArray());
-			verstr = String.Join(".", nums, 0, 2);
-			version = Double.Parse(verstr);
+			verstr = String.Join(".", nums, 0, Math.Min(nums.Length, 2));
+			version = Double.Parse(verstr, System.Globalization.CultureInfo.InvariantCulture);
 			return version;
 		}
 

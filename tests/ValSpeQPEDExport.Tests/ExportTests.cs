@@ -10,13 +10,14 @@ namespace ValSpeQPEDExport.Tests
     /// <summary>ValSpeQPEDExport run as its users run it: quote and output file on the command line.</summary>
     public class ExportTests
     {
-        private static int Export(string quote, string xml, out string output)
+        private static int Export(string quote, string xml, out string output, string lang = "C.UTF-8")
         {
             string exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ValSpeQPEDExport.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + quote + "\" \"" + xml + "\"");
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
+            start.EnvironmentVariables["LANG"] = lang;
             using (Process p = Process.Start(start))
             {
                 output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
@@ -53,13 +54,15 @@ namespace ValSpeQPEDExport.Tests
             Assert.Equal("Category II", items[2].SelectSingleNode("p:PED/p:classification", ns).InnerText);
         }
 
-        [Fact]
-        public void AQuoteBelowVersion401IsRefused()
+        [Theory]
+        [InlineData("C.UTF-8", "4.00")]
+        [InlineData("de_DE.UTF-8", "4,00")]
+        public void AQuoteBelowVersion401IsRefused(string lang, string found)
         {
             string quote = Stand.Quote("UPDATE MSysUserDefined SET VALUE = '4.00.9' WHERE NAME = 'Version';");
             string output;
-            Assert.Equal(1, Export(quote, Path.Combine(Path.GetDirectoryName(quote), "ped.xml"), out output));
-            Assert.Contains("VNX version must be at least 4.01, found 4.00.", output);
+            Assert.Equal(1, Export(quote, Path.Combine(Path.GetDirectoryName(quote), "ped.xml"), out output, lang));
+            Assert.Contains("VNX version must be at least 4.01, found " + found + ".", output);
         }
     }
 }
