@@ -577,7 +577,7 @@ namespace LorraRex
             if (listBox1.SelectedIndex == listBox1.Items.Count - 1)
             {
                 cmdDown.Enabled = false;
-                cmdUp.Enabled = true;
+                cmdUp.Enabled = listBox1.SelectedIndex != 0;
             }
 
             if (listBox1.SelectedIndex != 0 && listBox1.SelectedIndex != listBox1.Items.Count - 1)
@@ -744,8 +744,8 @@ namespace LorraRex
         }
 
         /// <summary>
-        /// Restores the defaults and closes without going through SavePreferences, so the
-        /// connection is left open.
+        /// Restores the defaults and closes without going through SavePreferences; the
+        /// connection is closed when the dialog is disposed.
         /// </summary>
         private void c1Button1_Click(object sender, EventArgs e)
         {
@@ -806,6 +806,10 @@ namespace LorraRex
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_vulconn.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -17,6 +17,7 @@ namespace LorraRex
         /// </summary>
         private void LoadIxvavanComponentCharges(string szline)
         {
+            OleDbDataReader reader = null;
             try
             {
                 // This one variable is reused for every row added below. Each row sets only some
@@ -46,11 +47,12 @@ namespace LorraRex
                     command.Parameters.AddWithValue("?", szline);
                 }
 
-                // Cleared before reading, so no rows from a previously loaded line can match the
-                // lookups below.
+                // Cleared before reading, so no rows or prices from a previously loaded line are
+                // left when the query or a row fails.
                 mooneypricing.Clear();
+                m_CurrentComponentPrices.Clear();
 
-                OleDbDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
 
                 typeCOLineCharge mrescgroup;
                 while (reader.Read())
@@ -84,8 +86,6 @@ namespace LorraRex
                 }
                 command.Dispose();
 
-                // Cleared only after the query succeeded. If the read throws, the list keeps the
-                // previous line's rows.
                 m_CurrentComponentPrices.Clear();
 
                 // commercial pricing items 0 = upstream valve, 1 = downstream valve, 2 = relief valve
@@ -859,6 +859,10 @@ namespace LorraRex
                     // this call runs in web mode.
                     Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
             }
         }
     }

@@ -515,19 +515,16 @@ namespace LorraRex
                     m_CurrentComponentPrices.Add(x);
                 }
 
-                // This row is gated on the positioner list price, not on
-                // Pricing.fPositionerCharge. It is added whenever the header row is, even when the
-                // charge reads "0" or "", in which case that text is shown as the charge.
-                if (GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "0"
-                     && GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "")
+                // Like every other adder, this row is gated on its own charge.
+                if (GetParmValue("Pricing.fPositionerCharge") != "0"
+                     && GetParmValue("Pricing.fPositionerCharge") != "")
                 {
                     x.szComponent = "Positioner";
                     x.nComponentSort = 3;
                     x.nSubSort = 1;
                     x.szSubComponent = "(+) Positioner Base Charge";
 
-                    // Only this inner test looks at fPositionerCharge; "-1" becomes "CF" as
-                    // elsewhere.
+                    // "-1" becomes "CF" as elsewhere.
                     if (GetParmValue("Pricing.fPositionerCharge") == "-1")
                     {
                         x.szSubComponentCharge = "CF";
@@ -866,10 +863,9 @@ namespace LorraRex
                 if (GetParmValue("Pricing.fPositionerITPCharge") != "0"
                      && GetParmValue("Pricing.fPositionerITPCharge") != "")
                 {
-                    // This row and the painting row below label their component "ITP" but sort
-                    // under group 3 with subsorts 16 and 17. They therefore print after the other
-                    // positioner adders.
-                    x.szComponent = "ITP";
+                    // This row and the painting row below sort under group 3 with subsorts 16 and
+                    // 17. They therefore print after the other positioner adders.
+                    x.szComponent = "Positioner";
                     x.nComponentSort = 3;
                     x.nSubSort = 16;
                     x.szSubComponent = "(+) ITP Adder";
@@ -891,7 +887,7 @@ namespace LorraRex
                 if (GetParmValue("Pricing.fPositionerPaintCharge") != "0"
                      && GetParmValue("Pricing.fPositionerPaintCharge") != "")
                 {
-                    x.szComponent = "ITP";
+                    x.szComponent = "Positioner";
                     x.nComponentSort = 3;
                     x.nSubSort = 17;
                     x.szSubComponent = "(+) Painting Adder";
@@ -1762,9 +1758,7 @@ namespace LorraRex
                 {
                     x.szComponent = "Wireless Adaptor";
                     x.nComponentSort = 12;
-                    // Both wireless adaptor adder rows use subsort 1, so their relative order
-                    // after sorting depends on the sort used, not on these numbers.
-                    x.nSubSort = 1;
+                    x.nSubSort = 2;
                     x.szSubComponent = "(+) Wireless Adaptor Accessory Charge";
 
                     if (GetParmValue("Pricing.WirelessAdaptor.fAccyCharge") == "-1")
@@ -1885,6 +1879,7 @@ namespace LorraRex
                 // held from its construction.
                 x.nSort = 3;
                 x.szCateogory = "Net Adders";
+                x.szCNMultiplier = "";
 
                 // Net adders are gated on their consumer-net value, not on a list price. They have
                 // no "-1"/"CF" handling, so -1 is shown through GetParmValuef like any other

@@ -251,6 +251,7 @@ namespace LorraRex
 
             string SQLPL = "";
 
+            IDataReader datapl = null;
             try
             {
                 szValue = GetParmValue("QualityPlans.sITP");
@@ -308,7 +309,7 @@ namespace LorraRex
                 // control goes to the catch block.
                 DbCommand cmdPL = this.m_mnssconn.CreateCommand();
                 cmdPL.CommandText = SQLPL;
-                IDataReader datapl = cmdPL.ExecuteReader();
+                datapl = cmdPL.ExecuteReader();
                 // The value read here is compared later against the exact text "Special" in
                 // load_FactoryQP_Proc.
                 datapl.Read();
@@ -336,6 +337,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(ex.Message, "LaodFactoryQPlans", "QSRC", ref this.notifyIcon1, this.sVNXFile, this.sPrintStartTime);
                     System.Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (datapl != null) datapl.Close();
             }
         }
         /// <summary>

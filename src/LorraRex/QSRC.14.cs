@@ -97,6 +97,7 @@ namespace LorraRex
         public void LoadFQP_Special_CustomOptions(string ITP_ID, string ORG1_name, string ORG2_name, string ORG3_name)
         {
             string sSQL = "";
+            OleDbDataReader rd2 = null;
             try
             {
                 FactoryQPlanSpecial fqp_spl = new FactoryQPlanSpecial();
@@ -112,7 +113,7 @@ namespace LorraRex
 
                 OleDbCommand cmd2 = new OleDbCommand(sSQL, m_vnxconn);
                 cmd2.Parameters.AddWithValue("@ITP_ID", int.Parse(ITP_ID.ToString()));
-                OleDbDataReader rd2 = cmd2.ExecuteReader();
+                rd2 = cmd2.ExecuteReader();
                 while (rd2.Read())
                 {
                     fqp_spl.sORG1 = ORG1_name;
@@ -151,6 +152,10 @@ namespace LorraRex
                     System.Environment.Exit(7);
                 }
             }	
+            finally
+            {
+                if (rd2 != null) rd2.Close();
+            }
         }
         /// <summary>
         /// Overwrites the witness/hold fields of fqp for one option of one plan. ITP_TO_RECORD,
@@ -220,12 +225,13 @@ namespace LorraRex
         {
             string sSQL;
             string _ITPID = "";
+            OleDbDataReader rd2 = null;
             try
             {
                 sSQL = "Select ITP_ID from QUOTE_ITP_HEADER where ITP_DESIGNATION = ?";
                 OleDbCommand cmd2 = new OleDbCommand(sSQL, m_vnxconn);
                 cmd2.Parameters.AddWithValue("@ITP_DESIGNATION", sDegisnation.ToString());
-                OleDbDataReader rd2 = cmd2.ExecuteReader();
+                rd2 = cmd2.ExecuteReader();
                 // The result of Read is not checked. When no header matches, GetValue throws and
                 // the handler runs.
                 rd2.Read();
@@ -248,6 +254,10 @@ namespace LorraRex
                     System.Environment.Exit(7);
                 }
             }	
+            finally
+            {
+                if (rd2 != null) rd2.Close();
+            }
             return _ITPID;
         }
 
@@ -259,11 +269,12 @@ namespace LorraRex
         {
             string sSQL;
             string _ITPTypeID="0";
+            OleDbDataReader rd2 = null;
             try
             {
                 sSQL = "Select ITP_TYPE_ID from QUOTE_ITP_HEADER where ITP_ID = " + ITPID.ToString();
                 OleDbCommand cmd2 = new OleDbCommand(sSQL, m_vnxconn);
-                OleDbDataReader rd2 = cmd2.ExecuteReader();
+                rd2 = cmd2.ExecuteReader();
                 rd2.Read();
                 _ITPTypeID = rd2.GetValue(rd2.GetOrdinal("ITP_TYPE_ID")).ToString();
                 if (!rd2.IsClosed)
@@ -285,6 +296,10 @@ namespace LorraRex
                     System.Environment.Exit(7);
                 }
             }	
+            finally
+            {
+                if (rd2 != null) rd2.Close();
+            }
             // The conversion runs outside the try. A handled failure leaves the id at 0, and a
             // type id above 32767 overflows Int16.
             return Convert.ToInt16( _ITPTypeID);
@@ -298,6 +313,7 @@ namespace LorraRex
         {
             string sSQL, iNonStd_options,sDesignation;
             string sITP_ID = "";
+            OleDbDataReader rd2 = null;
             try
             {
                 // Default option ids for type 1. Options not in this set always count as
@@ -319,7 +335,7 @@ namespace LorraRex
 
                 OleDbCommand cmd2 = new OleDbCommand(sSQL, m_vnxconn);
                 cmd2.Parameters.AddWithValue("@ITP_DESIGNATION", sDesignation.ToString());
-                OleDbDataReader rd2 = cmd2.ExecuteReader();
+                rd2 = cmd2.ExecuteReader();
                 iNonStd_options = "";
                 sITP_ID = "";
                 while (rd2.Read())
@@ -392,6 +408,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(ex.Message, "LoadQp_Impact", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
                     System.Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (rd2 != null) rd2.Close();
             }
         }
 	}

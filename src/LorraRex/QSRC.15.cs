@@ -36,6 +36,8 @@ namespace LorraRex
 		    bool bDocs = false;
 			string sInspPointOpt = "";
 
+			IDataReader oReader = null;
+			OleDbDataReader oDataReader = null;
 			try
 	        {
 		        typeQPImpact  QPI;
@@ -67,7 +69,7 @@ namespace LorraRex
 
 				DbCommand oCmd = m_mnssconn.CreateCommand();
 				oCmd.CommandText = SQLstatement;
-				IDataReader oReader = oCmd.ExecuteReader();
+				oReader = oCmd.ExecuteReader();
 				while(oReader.Read())
 	            {	
 					QID = oReader.GetValue(oReader.GetOrdinal("ITP_OPTION_ID")).ToString();
@@ -161,7 +163,7 @@ namespace LorraRex
 				
 				OleDbCommand oCommand = new OleDbCommand(SQLstatement, m_vnxconn);
 				oCommand.Parameters.AddWithValue("@ITP_ID", int.Parse(iITP_ID.ToString()));
-			    OleDbDataReader oDataReader = oCommand.ExecuteReader();
+			    oDataReader = oCommand.ExecuteReader();
 				while(oDataReader.Read())
 	            {	
 					QID = oDataReader.GetValue(oDataReader.GetOrdinal("ITP_OPTION_ID")).ToString();
@@ -252,6 +254,11 @@ namespace LorraRex
 					System.Environment.Exit(7);     //status 7 - print report runtime error						
 				}
 		    }
+		    finally
+		    {
+				if (oReader != null) oReader.Close();
+				if (oDataReader != null) oDataReader.Close();
+		    }
 		}
 
 		/// <summary>
@@ -276,6 +283,7 @@ namespace LorraRex
 		public void getITP_InspectionPoints(string ITP_ID, string ITP_OptionID, 
 														  ref string sORG1_Value, ref string sORG2_Value, ref string sORG3_Value, ref bool bDoc,ref string sProc_Value,ref string sAcceptance_Value)
 		{			
+			OleDbDataReader oDataReader = null;
 			try
 			{
 				string  SQLst ="";
@@ -286,7 +294,7 @@ namespace LorraRex
 			    OleDbCommand oCommand = new OleDbCommand(SQLst, m_vnxconn);
 				oCommand.Parameters.AddWithValue("@ITP_ID", int.Parse(ITP_ID));
 				oCommand.Parameters.AddWithValue("@ITP_OPTION_ID", int.Parse(ITP_OptionID));
-			    OleDbDataReader oDataReader = oCommand.ExecuteReader();
+			    oDataReader = oCommand.ExecuteReader();
 				while(oDataReader.Read())
 	            {	
 					sORG1_Value = oDataReader.GetValue(oDataReader.GetOrdinal("ITP_ORG1_WH")).ToString();
@@ -311,6 +319,10 @@ namespace LorraRex
 					System.Environment.Exit(7);     //status 7 - print report runtime error						
 				}
 			}			
+			finally
+			{
+				if (oDataReader != null) oDataReader.Close();
+			}
 
 		}
 

@@ -18,11 +18,12 @@ namespace LorraRex
 		{
 			string sSQL;
 			int nProduct = 0;
+			OleDbDataReader myReader = null;
 			try
 			{
 				sSQL = "SELECT Product from co_line where line_no = " + Lineno.ToString();
 				OleDbCommand myCommand = new OleDbCommand(sSQL,m_vnxconn);
-				OleDbDataReader myReader  = myCommand.ExecuteReader();
+				myReader = myCommand.ExecuteReader();
 				while(myReader.Read())
 				{
 					nProduct = int.Parse(myReader.GetValue(myReader.GetOrdinal("Product")).ToString());	
@@ -47,6 +48,10 @@ namespace LorraRex
 					ExceptionHandler.WriteLog(generatedExceptionName.Message,"isAccessoryItem","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
+			}
+			finally
+			{
+				if (myReader != null) myReader.Close();
 			}
 
 			if(nProduct > 2)

@@ -568,15 +568,17 @@ namespace LorraRex
         /*******************************/
         public void getTransTechnicalNotes(ref typeNote pNote, string sRef)
         {
+            OleDbConnection mnssConn = null;
             try
             {
                 string sqlStr;
 
-                OleDbConnection mnssConn = new OleDbConnection();
+                mnssConn = new OleDbConnection();
                 System.Data.Common.DbConnectionStringBuilder mnssConnectionString = new System.Data.Common.DbConnectionStringBuilder();
                 mnssConnectionString["Provider"] = "Microsoft.Jet.OLEDB.4.0";
                 RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DORVOZO\ValSpeQ\Paths");
                 object dataPath = rk.GetValue("DataPath");
+                rk.Close();
                 string mnssPath = dataPath + @"\MNSS.mdb";
                 mnssConnectionString["Data Source"] = mnssPath;
 
@@ -615,6 +617,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(err.Message, "getTransTechnicalNotes", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
                     Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (mnssConn != null) mnssConn.Close();
             }
         }
 
@@ -774,7 +780,7 @@ namespace LorraRex
                     sPosModel = GetParmValue("Positioner.sModelNumber", "Positioner.svsModelNumber", m_bFactory);
                     if (!IsPostionerCustom())
                     {
-                        if (sPosModel.IndexOf("**") != -1)
+                        if (sPosModel.StartsWith("**"))
                         {
                             sPosModel = sPosModel.Substring(2);
                         }

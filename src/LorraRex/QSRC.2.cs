@@ -17,9 +17,10 @@ namespace LorraRex
         public void LoadProjectItems()
         {
             OleDbCommand cmd = new OleDbCommand("Select * from CO_LINE ORDER BY INTE1;", m_vnxconn);
+            OleDbDataReader reader = null;
             try
             {
-                OleDbDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 m_CO_LINES.Clear();
                 while (reader.Read())
                 {
@@ -106,6 +107,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(ex.Message, "LoadProjectItems", "QSRC", ref this.notifyIcon1, this.sVNXFile, this.sPrintStartTime);
                     Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (reader != null) reader.Close();
             }
         }
         /// <summary>
@@ -238,12 +243,13 @@ namespace LorraRex
             sSQL += " AND CO.LINE=?";
             sSQL += " ORDER BY CO.LINE,CO.REVISION,CO.REVISION_SEQ ";
             sSQL += ";";
+            OleDbDataReader rd = null;
             try
             {
                 OleDbCommand cmd = new OleDbCommand(sSQL, this.m_vnxconn);
                 cmd.Parameters.AddWithValue("?", Convert.ToDouble(szline, CultureInfo.InvariantCulture));
                 this.m_CO_Revision.Clear();
-                OleDbDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
                 while (rd.Read())
                 {
                     typeCOREV tp = new typeCOREV();
@@ -269,6 +275,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(ex.Message, "LoadCOREV_NEW", "QSRC", ref this.notifyIcon1, this.sVNXFile, this.sPrintStartTime);
                     Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (rd != null) rd.Close();
             }
         }
 
@@ -345,12 +355,12 @@ namespace LorraRex
             sSQL += " QUOTE_TRS_HEADER.TRS_APPLICATION_REF,QUOTE_TRS_HEADER.CONFIGURATOR_ID, QUOTE_TRS_HEADER.CONFIGURATOR_SUBTYPE_ID, QUOTE_TRS_HEADER.TRS_APPLICATION_ID,";
             sSQL += "QUOTE_TRS_HEADER.AGENCY_ID, QUOTE_TRS_HEADER.AGENCY_REF FROM QUOTE_TRS_HEADER inner join  QUOTE_TRS_DETAIL on QUOTE_TRS_DETAIL.TRS_ID= QUOTE_TRS_HEADER.TRS_ID ";
             sSQL += " where QUOTE_TRS_DETAIL.LINE_NO=? order by QUOTE_TRS_HEADER.CONFIGURATOR_ID,QUOTE_TRS_DETAIL.MODEL_ID,QUOTE_TRS_HEADER.TRS_APPLICATION_ID,QUOTE_TRS_HEADER.AGENCY_ID;";
+            OleDbDataReader rd = null;
             try
             {
                 OleDbCommand cmd = new OleDbCommand(sSQL, this.m_vnxconn);
                 cmd.Parameters.AddWithValue("?", Convert.ToDouble(szline, CultureInfo.InvariantCulture));
                 this.m_TRS_Data.Clear();
-                OleDbDataReader rd;
                 int nTables = 0;
                 DataTable newdt = new DataTable();
                 // ItemArray[2] of the OleDb Tables schema is the table name. The query runs only
@@ -401,6 +411,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(ex.Message, "LoadTRS_Data", "QSRC", ref this.notifyIcon1, this.sVNXFile, this.sPrintStartTime);
                     Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (rd != null) rd.Close();
             }
         }
         /// <summary>

@@ -302,6 +302,7 @@ namespace LorraRex
     /// </summary>
     void LoadItemUserNotes(string szline)
 		{
+			System.Data.OleDb.OleDbDataReader reader = null;
 			try
 			{
 				string str;
@@ -318,7 +319,7 @@ namespace LorraRex
 				// The command runs on the shared report connection, which must already be open.
 				System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(str, this.m_vnxconn);
 				cmd.Parameters.AddWithValue("?", szline);
-				System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
+				reader = cmd.ExecuteReader();
 				while (reader.Read())
 				{
 					// Standard technical notes and user notes come from the same table; only the
@@ -434,6 +435,10 @@ namespace LorraRex
 					ExceptionHandler.WriteLog(ex.Message, "LoadItemUserNotes", "QSRC", ref this.notifyIcon1, this.sVNXFile, this.sPrintStartTime);
 					Environment.Exit(7);
 				}
+			}
+			finally
+			{
+				if (reader != null) reader.Close();
 			}
 		}
 		/// <summary>

@@ -20,6 +20,7 @@ namespace LorraRex
 		public void LoadDiscInfo()
 		{
 			//* This function is used to load discount components
+			OleDbDataReader rd = null;
 			try
 			{
 				// Active templates are joined to their detail rows by name, so a template with
@@ -31,7 +32,7 @@ namespace LorraRex
 				str += "Where DISC_TEMPLATE.T_ACTIVE = TRUE and DISC_DETAIL.T_NAME = DISC_TEMPLATE.T_NAME;";
 
 				OleDbCommand cmd = new OleDbCommand(str, m_vnxconn);
-				OleDbDataReader rd = cmd.ExecuteReader();
+				rd = cmd.ExecuteReader();
 
 				// The list is cleared only after the query runs, so a call that fails before this
 				// point leaves the previous components in place.
@@ -71,6 +72,10 @@ namespace LorraRex
 					ExceptionHandler.WriteLog(e.Message, "LoadDiscInfo", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
 					Environment.Exit(7);
 				}
+			}
+			finally
+			{
+				if (rd != null) rd.Close();
 			}
 		}
 		/// <summary>
@@ -124,6 +129,8 @@ namespace LorraRex
 		public void LoadITP(string sSelectedLines)
 		{
 			string szSQLStatement;
+			OleDbDataReader rd = null;
+			IDataReader dt = null;
 			try
 			{
 
@@ -139,7 +146,7 @@ namespace LorraRex
 				szSQLStatement += "AND ((C.PARAMVALUE)=[I].[ITP_DESIGNATION])) AND C.LINE IN (" + sLineParams + " ) ;";
 				cmd.CommandText = szSQLStatement;
 				
-				OleDbDataReader rd = cmd.ExecuteReader();
+				rd = cmd.ExecuteReader();
 				m_ITP.Clear();
 				
 				while (rd.Read())
@@ -156,7 +163,7 @@ namespace LorraRex
 
 					DbCommand comm = m_mnssconn.CreateCommand();
 					comm.CommandText = szSQLStatement;
-					IDataReader dt = comm.ExecuteReader();
+					dt = comm.ExecuteReader();
 
 					// The result of Read is not checked. If no title exists for this type and
 					// language, GetValue throws and the whole load goes to the catch.
@@ -182,6 +189,11 @@ namespace LorraRex
 					ExceptionHandler.WriteLog(e.Message, "LoadITP", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
 					Environment.Exit(7);
 				}
+			}
+			finally
+			{
+				if (rd != null) rd.Close();
+				if (dt != null) dt.Close();
 			}
 		}
 				

@@ -264,6 +264,7 @@ namespace LorraRex
         /// </summary>
         public void LoadITPHeadersInfo(int iITP_ID)
         {
+            OleDbDataReader dr = null;
             try
             {
                 string szOleDbCommand;
@@ -275,7 +276,7 @@ namespace LorraRex
                 szOleDbCommand += "FROM QUOTE_ITP_HEADER WHERE ITP_ID = ";
                 szOleDbCommand = szOleDbCommand + iITP_ID;
                 OleDbCommand ojb = new OleDbCommand(szOleDbCommand, m_vnxconn);
-                OleDbDataReader dr = ojb.ExecuteReader();
+                dr = ojb.ExecuteReader();
 
 
                 while (dr.Read())
@@ -321,6 +322,10 @@ namespace LorraRex
                     ExceptionHandler.WriteLog(e.Message, "LoadITPHeadersInfo", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
                     System.Environment.Exit(7);
                 }
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
         }
         #endregion

@@ -1568,7 +1568,7 @@ namespace LorraRex
                         m_CurrentComponentPrices.Add(Rec);
                     }
                     ////        '-----------  Positioner Base Charge ------------
-                    if (GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "0" && GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "")
+                    if (GetParmValue("Pricing.fPositionerCharge") != "0" && GetParmValue("Pricing.fPositionerCharge") != "")
                     {
                         Rec.szComponent = "Positioner";
                         Rec.nComponentSort = 7;
@@ -1688,7 +1688,7 @@ namespace LorraRex
                         m_CurrentComponentPrices.Add(Rec);
                     }
                     ////        '-----------  Positioner Base Charge ------------
-                    if (GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "0" && GetParmValue("Parameters.Pricing.Base.Accessories.fPOSListPrice") != "")
+                    if (GetParmValue("Pricing.fPositionerCharge") != "0" && GetParmValue("Pricing.fPositionerCharge") != "")
                     {
                         Rec.szComponent = "Positioner";
                         Rec.nComponentSort = 7;
@@ -2040,11 +2040,9 @@ namespace LorraRex
                     ////        '-----------  Positioner ITP Charge ------------
                     if (GetParmValue("Pricing.fPositionerITPCharge") != "0" && GetParmValue("Pricing.fPositionerITPCharge") != "")
                     {
-                        // The ITP and painting adders for the positioner use the "ITP" component
-                        // name but keep nComponentSort 7, so they sort inside the positioner
-                        // block. The quality-plan row further down also uses "ITP", but with sort
-                        // 33.
-                        Rec.szComponent = "ITP";
+                        // The ITP and painting adders for the positioner keep nComponentSort 7, so
+                        // they sort inside the positioner block.
+                        Rec.szComponent = "Positioner";
                         Rec.nComponentSort = 7;
                         Rec.nSubSort = 20;
                         Rec.szSubComponent = "(+) ITP Adder";
@@ -2064,7 +2062,7 @@ namespace LorraRex
                     ////        '-----------  Positioner Paint Charge ------------
                     if (GetParmValue("Pricing.fPositionerPaintCharge") != "0" && GetParmValue("Pricing.fPositionerPaintCharge") != "")
                     {
-                        Rec.szComponent = "ITP";
+                        Rec.szComponent = "Positioner";
                         Rec.nComponentSort = 7;
                         Rec.nSubSort = 21;
                         Rec.szSubComponent = "(+) Painting Adder";
@@ -3363,9 +3361,7 @@ namespace LorraRex
                 {
                     Rec.szComponent = "Wireless Adaptor";
                     Rec.nComponentSort = 24;
-                    // The accessory charge reuses nSubSort 1, the same as the base charge, so the
-                    // order between those two rows depends on how the report sorts.
-                    Rec.nSubSort = 1;
+                    Rec.nSubSort = 2;
                     Rec.szSubComponent = "(+) Wireless Adaptor Accessory Charge";
                     if (GetParmValue("Pricing.WirelessAdaptor.fAccyCharge") == "-1")
                     {
@@ -4109,8 +4105,7 @@ namespace LorraRex
                         m_CurrentComponentPrices.Add(Rec);
                     }
                 } else {
-                    // This looks up a parameter whose name is the literal text "User Accessories".
-                    Rec.szComponent = GetParmValue("User Accessories");;
+                    Rec.szComponent = "User Accessories";
                     Rec.nComponentSort = 26;
                     Rec.nSubSort = 0;
                     Rec.szSubComponent = "";
@@ -4126,9 +4121,9 @@ namespace LorraRex
                 Rec.nSort = 4;
                 // Net Adders use nSort 4. Each row is guarded by its consumer net and takes its
                 // net from the separate "Pricing.fAdderNFinalPrice" parameter, so the net is not
-                // recalculated here. szCNMultiplier is not reset and still holds the last base
-                // row's value.
+                // recalculated here, and they carry no multiplier.
                 Rec.szCateogory = "Net Adders";
+                Rec.szCNMultiplier = "";
                 if (GetParmValue("Parameters.Pricing.Base.Adders.fAdder1ConsumerNet") != "0" && GetParmValue("Parameters.Pricing.Base.Adders.fAdder1ConsumerNet") != "") {
                     Rec.szComponent = GetParmValue("Parameters.Pricing.Base.Adders.sAdder1");
                     Rec.nComponentSort = 27;

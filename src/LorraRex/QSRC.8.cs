@@ -503,6 +503,7 @@ namespace LorraRex
 				// These two fields are not changed again in this method.
 				cp.nSort = 4;
 				cp.szCateogory = "Net Adders";
+				cp.szCNMultiplier = "";
 
 				// Net adders are gated on consumer net instead of list price, and there are always
 				// at most five of them. They take component sorts 24 to 28 so each adder is its

@@ -798,8 +798,7 @@ namespace LorraRex
                 }
                 else
                 {
-                    // The row name is looked up with "User Accessories" used as the parameter key.
-                    oComponent.szComponent = GetParmValue("User Accessories");
+                    oComponent.szComponent = "User Accessories";
                     // Component sort 19 places the summary row after all six individual accessory
                     // slots.
                     oComponent.nComponentSort = 19;
@@ -821,6 +820,7 @@ namespace LorraRex
                 // list price.
                 oComponent.nSort = 4;
                 oComponent.szCateogory = "Net Adders";
+                oComponent.szCNMultiplier = "";
                 // Each of the five adders is added only when its consumer net is neither "0" nor
                 // "". The name comes from the matching sAdder key.
                 if (GetParmValue("Parameters.Pricing.Base.Adders.fAdder1ConsumerNet") != "0" && GetParmValue("Parameters.Pricing.Base.Adders.fAdder1ConsumerNet") != "")

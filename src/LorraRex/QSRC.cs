@@ -125,6 +125,8 @@ namespace LorraRex
 				{
 					components.Dispose();
 				}
+				m_vnxconn.Close();
+				m_mnssconn.Close();
 			}
 			base.Dispose( disposing );
 		}
