@@ -86,8 +86,6 @@ namespace LorraRex
                 }
                 command.Dispose();
 
-                m_CurrentComponentPrices.Clear();
-
                 // commercial pricing items 0 = upstream valve, 1 = downstream valve, 2 = relief valve
                 // upstream valve charges
                 netPrice.nSort = 0;

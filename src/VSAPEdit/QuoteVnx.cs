@@ -130,14 +130,7 @@ namespace VSAPEdit
                 DataTable temp = new DataTable();
             
                 // With no line numbers, the select command covers all active lines.
-                if (LineNos.Count() > 0)
-                {
-                    dataAdapter.SelectCommand = NewSelectCmd(LineNos);
-                }
-                else
-                {
-                    dataAdapter.SelectCommand = NewSelectCmd();
-                }
+                dataAdapter.SelectCommand = NewSelectCmd(LineNos);
                 dataAdapter.Fill(temp);
                 // The text SAP column is cloned, then retyped to a nullable int. Only this column
                 // is left editable.
