@@ -26,7 +26,7 @@ namespace LorraRex
             string sFileName = "";
               
             // One line per call, e.g. "<time> -  Module:Report,Method: Print,<message>".
-            sMessage = System.DateTime.Now + " -  Module:" + sModule + ",Method: " + sMethod + "," + e.Message.ToString();
+            sMessage = System.DateTime.Now + " -  Module:" + sModule + ",Method: " + sMethod + "," + e.Message;
 
             sFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
@@ -43,8 +43,8 @@ namespace LorraRex
                 sDescription += "An error occured in the application. \n\n";
                 sDescription = sDescription + "Method : " + sMethod + "\n";
                 sDescription = sDescription + "Module : " + sModule + "\n\n";
-                sDescription = sDescription + "Error Description : " + e.Message.ToString();
-                MessageBox.Show(sDescription.ToString(), "LorraRex", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                sDescription = sDescription + "Error Description : " + e.Message;
+                MessageBox.Show(sDescription, "LorraRex", MessageBoxButtons.OK, MessageBoxIcon.Error);
            
             }
         }

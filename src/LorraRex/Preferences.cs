@@ -388,7 +388,7 @@ namespace LorraRex
         {
             lvFields.Items.Clear();
             FieldList.typeField tmpfield;
-            for (int i = 0, loopTo = m_FieldList.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i < m_FieldList.Count; i++)
             {
                 tmpfield = (FieldList.typeField)m_FieldList[i];
                 var lvitem = new ListViewItem();
@@ -452,7 +452,7 @@ namespace LorraRex
             SetValue("PrintVelocity", PrintVelocity.ToString());
             SetValue("JISUnits", PrintJIS.ToString());
             SetValue("PrintSerialOnITP", PrintSerial.ToString());
-            SetValue("PaperSize", PaperSize.ToString());
+            SetValue("PaperSize", PaperSize);
             SetValue("SigmaMessage", SigmaMessage.ToString());
             SetValue("MultipleCopyPrint", MultipleCopyPrint.ToString());
             SetValue("Rated CV", RatedCv.ToString());
@@ -516,7 +516,7 @@ namespace LorraRex
         private void SaveCheckedFields()
         {
             FieldList.typeField tmpfield;
-            for (int i = 0, loopTo = m_FieldList.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i < m_FieldList.Count; i++)
             {
                 tmpfield = (FieldList.typeField)m_FieldList[i];
                 SetValue(tmpfield.fieldname, tmpfield.bSelected.ToString());
@@ -619,7 +619,7 @@ namespace LorraRex
         private string getValidFor()
         {
             string tmpValidFor = "";
-            for (int i = 0, loopTo = listBox1.Items.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i < listBox1.Items.Count; i++)
             {
                 tmpValidFor += listBox1.Items[i].ToString();
                 tmpValidFor += ",";
@@ -639,8 +639,8 @@ namespace LorraRex
             listBox1.Items.Clear();
             char delim = char.Parse(",");
             string[] items = sVOrder.Split(delim);
-            for (int i = 0, loopTo = items.Length - 1; i <= loopTo; i++)
-                listBox1.Items.Add(items[i].ToString());
+            for (int i = 0; i < items.Length; i++)
+                listBox1.Items.Add(items[i]);
             // Split always returns at least one item, so index 0 exists; selecting it also sets
             // the up and down buttons.
             listBox1.SelectedIndex = 0;
@@ -667,7 +667,7 @@ namespace LorraRex
                 // The dialog result is not checked, so Cancel still copies SelectedPath, which
                 // keeps its previous value.
                 dlgBrowse.ShowDialog();
-                txtExportPath.Text = dlgBrowse.SelectedPath.ToString();
+                txtExportPath.Text = dlgBrowse.SelectedPath;
                 // A drive root such as "C:\" is three characters; its trailing backslash is cut,
                 // leaving "C:".
                 if (txtExportPath.Text.Length == 3)
@@ -677,7 +677,7 @@ namespace LorraRex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "V Reports", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "V Reports", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -787,7 +787,7 @@ namespace LorraRex
             SetValue("Exclude Paint on Specifications", "False");
             // Ticking each item fires lvFields_ItemCheck, which sets bSelected so
             // SaveCheckedFields writes "True" for every field.
-            for (int j = 0, loopTo = lvFields.Items.Count - 1; j <= loopTo; j++)
+            for (int j = 0; j < lvFields.Items.Count; j++)
                 lvFields.Items[j].Checked = true;
             SaveCheckedFields();
         }

@@ -26,10 +26,10 @@ namespace LorraRex
                 else
             if (args.Length == 1)
                 {
-                    if (args[0].ToString() == "/?")
+                    if (args[0] == "/?")
                     {
                         // メイン フォームを作成して起動
-                        Application.Run(new frmMain(args[0].ToString()));
+                        Application.Run(new frmMain(args[0]));
                     }
                     else
                     {
@@ -38,11 +38,11 @@ namespace LorraRex
                     }
                 }
                 else 
-                if (args.Length == 2 && args[1].ToString() == "0")
+                if (args.Length == 2 && args[1] == "0")
                 {
                     // Only a two-argument call whose second value is "0" uses the two-string
                     // constructor; any other argument set goes to the array constructor.
-                    Application.Run(new frmMain(args[0].ToString(), args[1].ToString()));
+                    Application.Run(new frmMain(args[0], args[1]));
                 }
                 else
                 {
@@ -54,7 +54,7 @@ namespace LorraRex
             catch (Exception ee)
             {
              // Any exception escaping the form is shown to the user and reported as exit code 1.
-             MessageBox.Show(ee.Message.ToString());
+             MessageBox.Show(ee.Message);
              return 1;
             }
 

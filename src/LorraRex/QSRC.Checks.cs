@@ -15,7 +15,7 @@ namespace LorraRex
 {
     public partial class QSRC : System.ComponentModel.Component
     {
-        public enum Moads { print = 0, preview = 1, export_pdf = 2, export_word = 3 };
+        public enum Modes { print = 0, preview = 1, export_pdf = 2, export_word = 3 };
 
         private static DbProviderFactory factory = OleDbFactory.Instance;
         #region Factory Qulity Plan Structures
@@ -346,12 +346,12 @@ namespace LorraRex
 
                 if (sResult.Length > 0)
                 {
-                    sResult = sResult.ToString().Substring(0, sResult.Length - 1);
+                    sResult = sResult.Substring(0, sResult.Length - 1);
                     bResult = false;
                 }
                 if (!bResult)
                 {
-                    MessageBox.Show("Export Compliance Check...\nUnable to continue the Print . The following Line No. [" + sResult.ToString() + "] does not have Application Name (service) .", "LorraRex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("Export Compliance Check...\nUnable to continue the Print . The following Line No. [" + sResult + "] does not have Application Name (service) .", "LorraRex", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                     
                 return bResult;
@@ -801,7 +801,7 @@ namespace LorraRex
                 }
                 else
                 {
-                    ExceptionHandler.WriteLog(err.Message.ToString(), "GetPositionerModel", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
+                    ExceptionHandler.WriteLog(err.Message, "GetPositionerModel", "QSRC", ref notifyIcon1, sVNXFile, sPrintStartTime);
                     Environment.Exit(7);
                 }
             }

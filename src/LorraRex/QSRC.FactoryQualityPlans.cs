@@ -240,7 +240,7 @@ namespace LorraRex
             string szValue;
             String szSQL;
             string ITP_ID = "";
-            string arrity_id = "";
+            string ITP_TYPE_ID = "";
             string ITP_TYPE_DESC = "";
             string sQualityPlan;
 
@@ -276,7 +276,7 @@ namespace LorraRex
                 while (myreader.Read())
                 {
                     ITP_ID = myreader.GetValue(myreader.GetOrdinal("ITP_ID")).ToString();
-                    arrity_id = myreader.GetValue(myreader.GetOrdinal("ITP_TYPE_ID")).ToString();
+                    ITP_TYPE_ID = myreader.GetValue(myreader.GetOrdinal("ITP_TYPE_ID")).ToString();
 
                     sQualityPlan = sQualityPlan + (myreader.GetValue(myreader.GetOrdinal("ITP_OPTION_ID")).ToString());
                     sQualityPlan = sQualityPlan + ",";
@@ -303,9 +303,9 @@ namespace LorraRex
 
                 // 1.3.2023 - Get ITP type, to determine if ITP is Standard or Special
                 // 
-                SQLPL = "SELECT ITP_TYPE_DESC FROM ITP_TYPE_LNG WHERE ITP_TYPE_ID = " + ToNumericList(arrity_id) + " ";
+                SQLPL = "SELECT ITP_TYPE_DESC FROM ITP_TYPE_LNG WHERE ITP_TYPE_ID = " + ToNumericList(ITP_TYPE_ID) + " ";
                 // The type id is passed through ToNumericList before being placed into the SQL
-                // text. With no rows read above, arrity_id is empty, ToNumericList throws, and
+                // text. With no rows read above, ITP_TYPE_ID is empty, ToNumericList throws, and
                 // control goes to the catch block.
                 DbCommand cmdPL = this.m_mnssconn.CreateCommand();
                 cmdPL.CommandText = SQLPL;

@@ -24,7 +24,7 @@ namespace LorraRex
                 // fields, so the others keep the last value written. For example, an adder row
                 // still has the szListPrice and szCNMultiplier of the group row before it, and
                 // nSort and szCateogory persist until the next valve section.
-                typeComponentPrice netPrice = new typeComponentPrice();
+                typeComponentPrice Rec = new typeComponentPrice();
 
                 string szSQL = "select DISTINCT CG.LINE_NO,  CG.UNIT_NO, CG.CHARGE_GROUP_ID, CG.CHARGE_GROUP_SEQ, CG.CHARGE_GROUP_DESC, CG.LIST_PRICE, CG.CN_FACTOR,";
                 szSQL += "CG.GUIDELINE_PRICE, CG.DISCOUNT_PCT, CG.NET_PRICE, C.CHARGE_DESC,C.CHARGE_ID, C.LIST_PRICE FROM CO_LINE_CHARGE_GROUP AS CG ,CO_LINE_CHARGE AS C ";
@@ -88,8 +88,8 @@ namespace LorraRex
 
                 // commercial pricing items 0 = upstream valve, 1 = downstream valve, 2 = relief valve
                 // upstream valve charges
-                netPrice.nSort = 0;
-                netPrice.szCateogory = "Upstream Valve";
+                Rec.nSort = 0;
+                Rec.szCateogory = "Upstream Valve";
                 // Find returns the first match in query order, which is by unit and then charge
                 // id. If a unit has two "Regulator Base Charge" rows, only the first is used. The
                 // test on the group description that follows is what decides whether the body
@@ -101,67 +101,67 @@ namespace LorraRex
                     // rows beneath it are still tested one by one.
                     if ((myunit.charge_group_list_price != "0") && (myunit.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
+                        Rec.szComponent = "Regulator Body";
                         // Row order within a valve section: nComponentSort 0 is the body and 1 is
                         // the accessories. nSubSort 0 is the group header, and 1 to 4 are its
                         // charges in the order listed here.
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
                         // A stored list price of -1 is shown as "CF" instead of a number. The same
                         // rule applies to every price column below.
                         if (myunit.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunit.charge_group_list_price;
+                            Rec.szListPrice = myunit.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
+                        Rec.szSubComponentCharge = "";
                         // Only the exact text "0.0000" is turned into "0". Any other spelling of
                         // zero is shown as stored.
                         if (myunit.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunit.guideline_price;
+                            Rec.szCNPrice = myunit.guideline_price;
                         }
-                        netPrice.szDiscount = myunit.discount;
+                        Rec.szDiscount = myunit.discount;
                         if (myunit.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = myunit.charge_group_netprice;
+                            Rec.szNet = myunit.charge_group_netprice;
                         }
-                        netPrice.szCNMultiplier = myunit.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     // The charge row under the body header repeats the base charge, prefixed
                     // "(+)". Charge rows carry no CN price or discount, and a net of "0", so that
                     // only the group header holds the net.
                     if ((myunit.charge_description == "Regulator Base Charge") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Regulator Base Charge";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Regulator Base Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
 
                     // Each adder is looked up again for the same unit. The description test
@@ -169,66 +169,66 @@ namespace LorraRex
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Throttle Plate Style Adder" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Throttle Plate Style Adder") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 2;
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 2;
                         // The printed label is this literal text, not the charge description from
                         // the database.
-                        netPrice.szSubComponent = "(+) Throttle Plate Style Header";
+                        Rec.szSubComponent = "(+) Throttle Plate Style Header";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Diaphragm Material Adder" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Diaphragm Material Adder") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Diaphragm Material Adder";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Diaphragm Material Adder";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     // A mounting charge is listed under the body, while pilot mounting is listed
                     // under accessories further down.
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Mounting Charge" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Mounting Charge") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                       netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Mounting Charge";
+                       Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Mounting Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
 
                 }
@@ -240,244 +240,244 @@ namespace LorraRex
                 {
                     if ((myunit.charge_group_list_price != "0") && (myunit.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
                         if (myunit.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunit.charge_group_list_price;
+                            Rec.szListPrice = myunit.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
+                        Rec.szSubComponentCharge = "";
                         if (myunit.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunit.guideline_price;
+                            Rec.szCNPrice = myunit.guideline_price;
                         }
-                        netPrice.szDiscount = myunit.discount;
+                        Rec.szDiscount = myunit.discount;
                         if (myunit.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = Math.Round(Convert.ToDouble(myunit.charge_group_netprice), 2).ToString();
+                            Rec.szNet = Math.Round(Convert.ToDouble(myunit.charge_group_netprice), 2).ToString();
                         }
-                        netPrice.szCNMultiplier = myunit.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     // Unlike the other charge rows, this one has no description check. The Find
                     // above already matched on "Pilot Charge", and the group test at the top of
                     // this block fails when nothing was found.
                     if ((myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Pilot Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Pilot Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Mounting Charge" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Pilot Mounting Charge") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 2;
-                        netPrice.szSubComponent = "(+) Pilot Mounting Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 2;
+                        Rec.szSubComponent = "(+) Pilot Mounting Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Restrictor / Inspirator Charge" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Restrictor / Inspirator Charge") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Restrictor / Inspirator Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Restrictor / Inspirator Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Filter Charge" && pr.unit_no == 1); });
                     if ((myunit.charge_description == "Filter Charge") && (myunit.charge_list_price != "0") && (myunit.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Filter Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Filter Charge";
                         if (myunit.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit.charge_list_price;
+                            Rec.szSubComponentCharge = myunit.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                 }
                 // downstream valve charges
-                netPrice.nSort = 1;
+                Rec.nSort = 1;
                 // Same layout as the upstream section, but for unit 2. Its group net is not
                 // rounded.
-                netPrice.szCateogory = "Downstream Valve";
+                Rec.szCateogory = "Downstream Valve";
                 typeCOLineCharge myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Regulator Base Charge" && pr.unit_no == 2); });
                 if (myunit1.charge_group_description == "Regulator Body")
                 {
                     if ((myunit1.charge_group_list_price != "0") && (myunit1.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
                         if (myunit1.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunit1.charge_group_list_price;
+                            Rec.szListPrice = myunit1.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
+                        Rec.szSubComponentCharge = "";
                         if (myunit1.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunit1.guideline_price;
+                            Rec.szCNPrice = myunit1.guideline_price;
                         }
-                        netPrice.szDiscount = myunit1.discount;
+                        Rec.szDiscount = myunit1.discount;
                         if (myunit1.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = myunit1.charge_group_netprice;
+                            Rec.szNet = myunit1.charge_group_netprice;
                         }
-                        netPrice.szCNMultiplier = myunit1.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit1.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     if ((myunit1.charge_description == "Regulator Base Charge") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Regulator Base Charge";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Regulator Base Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
 
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Throttle Plate Style Adder" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Throttle Plate Style Adder") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 2;
-                        netPrice.szSubComponent = "(+) Throttle Plate Style Header";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 2;
+                        Rec.szSubComponent = "(+) Throttle Plate Style Header";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Diaphragm Material Adder" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Diaphragm Material Adder") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Diaphragm Material Adder";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Diaphragm Material Adder";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Mounting Charge" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Mounting Charge") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Mounting Charge";
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Mounting Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                 }
                 myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Charge" && pr.unit_no == 2); });
@@ -485,359 +485,359 @@ namespace LorraRex
                 {
                     if ((myunit1.charge_group_list_price != "0") && (myunit1.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
                         if (myunit1.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunit1.charge_group_list_price;
+                            Rec.szListPrice = myunit1.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
+                        Rec.szSubComponentCharge = "";
                         if (myunit1.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunit1.guideline_price;
+                            Rec.szCNPrice = myunit1.guideline_price;
                         }
-                        netPrice.szDiscount = myunit1.discount;
+                        Rec.szDiscount = myunit1.discount;
                         if (myunit1.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = myunit1.charge_group_netprice;
+                            Rec.szNet = myunit1.charge_group_netprice;
                         }
-                        netPrice.szCNMultiplier = myunit1.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit1.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     if ((myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Pilot Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Pilot Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Mounting Charge" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Pilot Mounting Charge") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 2;
-                        netPrice.szSubComponent = "(+) Pilot Mounting Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 2;
+                        Rec.szSubComponent = "(+) Pilot Mounting Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Restrictor / Inspirator Charge" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Restrictor / Inspirator Charge") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Restrictor / Inspirator Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Restrictor / Inspirator Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                     myunit1 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Filter Charge" && pr.unit_no == 2); });
                     if ((myunit1.charge_description == "Filter Charge") && (myunit1.charge_list_price != "0") && (myunit1.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Filter Charge";
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Filter Charge";
                         if (myunit1.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunit1.charge_list_price;
+                            Rec.szSubComponentCharge = myunit1.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                 }
                 // relief valve charges
-                netPrice.nSort = 2;
+                Rec.nSort = 2;
                 // Same layout again for unit 3. Rows reuse the field values left over from the
                 // downstream section until they are overwritten here.
-                netPrice.szCateogory = "Relief Valve";
-                typeCOLineCharge myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Regulator Base Charge" && pr.unit_no == 3); });
-                if (myunitZ.charge_group_description == "Regulator Body")
+                Rec.szCateogory = "Relief Valve";
+                typeCOLineCharge myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Regulator Base Charge" && pr.unit_no == 3); });
+                if (myunit2.charge_group_description == "Regulator Body")
                 {
-                    if ((myunitZ.charge_group_list_price != "0") && (myunitZ.charge_group_list_price != ""))
+                    if ((myunit2.charge_group_list_price != "0") && (myunit2.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
-                        if (myunitZ.charge_group_list_price == "-1")
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
+                        if (myunit2.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunitZ.charge_group_list_price;
+                            Rec.szListPrice = myunit2.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
-                        if (myunitZ.guideline_price == "0.0000")
+                        Rec.szSubComponentCharge = "";
+                        if (myunit2.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunitZ.guideline_price;
+                            Rec.szCNPrice = myunit2.guideline_price;
                         }
-                        netPrice.szDiscount = myunitZ.discount;
-                        if (myunitZ.charge_group_netprice == "0.0000")
+                        Rec.szDiscount = myunit2.discount;
+                        if (myunit2.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = myunitZ.charge_group_netprice;
+                            Rec.szNet = myunit2.charge_group_netprice;
                         }
-                        netPrice.szCNMultiplier = myunitZ.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit2.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    if ((myunitZ.charge_description == "Regulator Base Charge") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    if ((myunit2.charge_description == "Regulator Base Charge") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Regulator Base Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Regulator Base Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
 
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Throttle Plate Style Adder" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Throttle Plate Style Adder") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Throttle Plate Style Adder" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Throttle Plate Style Adder") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 2;
-                        netPrice.szSubComponent = "(+) Throttle Plate Style Header";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 2;
+                        Rec.szSubComponent = "(+) Throttle Plate Style Header";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Diaphragm Material Adder" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Diaphragm Material Adder") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Diaphragm Material Adder" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Diaphragm Material Adder") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Diaphragm Material Adder";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Diaphragm Material Adder";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Mounting Charge" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Mounting Charge") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Mounting Charge" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Mounting Charge") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Body";
-                        netPrice.nComponentSort = 0;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Mounting Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Body";
+                        Rec.nComponentSort = 0;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Mounting Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                 }
-                myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Charge" && pr.unit_no == 3); });
-                if (myunitZ.charge_group_description == "Regulator Accessories")
+                myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Charge" && pr.unit_no == 3); });
+                if (myunit2.charge_group_description == "Regulator Accessories")
                 {
-                    if ((myunitZ.charge_group_list_price != "0") && (myunitZ.charge_group_list_price != ""))
+                    if ((myunit2.charge_group_list_price != "0") && (myunit2.charge_group_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 0;
-                        netPrice.szSubComponent = "";
-                        if (myunitZ.charge_group_list_price == "-1")
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 0;
+                        Rec.szSubComponent = "";
+                        if (myunit2.charge_group_list_price == "-1")
                         {
-                            netPrice.szListPrice = "CF";
+                            Rec.szListPrice = "CF";
                         }
                         else
                         {
-                            netPrice.szListPrice = myunitZ.charge_group_list_price;
+                            Rec.szListPrice = myunit2.charge_group_list_price;
                         }
-                        netPrice.szSubComponentCharge = "";
-                        if (myunitZ.guideline_price == "0.0000")
+                        Rec.szSubComponentCharge = "";
+                        if (myunit2.guideline_price == "0.0000")
                         {
-                            netPrice.szCNPrice = "0";
+                            Rec.szCNPrice = "0";
                         }
                         else
                         {
-                            netPrice.szCNPrice = myunitZ.guideline_price;
+                            Rec.szCNPrice = myunit2.guideline_price;
                         }
-                        netPrice.szDiscount = myunitZ.discount;
-                        if (myunitZ.charge_group_netprice == "0.0000")
+                        Rec.szDiscount = myunit2.discount;
+                        if (myunit2.charge_group_netprice == "0.0000")
                         {
-                            netPrice.szNet = "0";
+                            Rec.szNet = "0";
                         }
                         else
                         {
-                            netPrice.szNet = myunitZ.charge_group_netprice;
+                            Rec.szNet = myunit2.charge_group_netprice;
                         }
-                        netPrice.szCNMultiplier = myunitZ.cn_factor;
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNMultiplier = myunit2.cn_factor;
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    if ((myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    if ((myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 1;
-                        netPrice.szSubComponent = "(+) Pilot Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 1;
+                        Rec.szSubComponent = "(+) Pilot Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Mounting Charge" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Pilot Mounting Charge") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Pilot Mounting Charge" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Pilot Mounting Charge") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 2;
-                        netPrice.szSubComponent = "(+) Pilot Mounting Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 2;
+                        Rec.szSubComponent = "(+) Pilot Mounting Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Restrictor / Inspirator Charge" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Restrictor / Inspirator Charge") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Restrictor / Inspirator Charge" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Restrictor / Inspirator Charge") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 3;
-                        netPrice.szSubComponent = "(+) Restrictor / Inspirator Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 3;
+                        Rec.szSubComponent = "(+) Restrictor / Inspirator Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
-                    myunitZ = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Filter Charge" && pr.unit_no == 3); });
-                    if ((myunitZ.charge_description == "Filter Charge") && (myunitZ.charge_list_price != "0") && (myunitZ.charge_list_price != ""))
+                    myunit2 = mooneypricing.Find(delegate(typeCOLineCharge pr) { return (pr.charge_description == "Filter Charge" && pr.unit_no == 3); });
+                    if ((myunit2.charge_description == "Filter Charge") && (myunit2.charge_list_price != "0") && (myunit2.charge_list_price != ""))
                     {
-                        netPrice.szComponent = "Regulator Accessories";
-                        netPrice.nComponentSort = 1;
-                        netPrice.nSubSort = 4;
-                        netPrice.szSubComponent = "(+) Filter Charge";
-                        if (myunitZ.charge_list_price == "-1")
+                        Rec.szComponent = "Regulator Accessories";
+                        Rec.nComponentSort = 1;
+                        Rec.nSubSort = 4;
+                        Rec.szSubComponent = "(+) Filter Charge";
+                        if (myunit2.charge_list_price == "-1")
                         {
-                            netPrice.szSubComponentCharge = "CF";
+                            Rec.szSubComponentCharge = "CF";
                         }
                         else
                         {
-                            netPrice.szSubComponentCharge = myunitZ.charge_list_price;
+                            Rec.szSubComponentCharge = myunit2.charge_list_price;
                         }
-                        netPrice.szCNPrice = "";
-                        netPrice.szDiscount = "";
-                        netPrice.szNet = "0";
-                        m_CurrentComponentPrices.Add(netPrice);
+                        Rec.szCNPrice = "";
+                        Rec.szDiscount = "";
+                        Rec.szNet = "0";
+                        m_CurrentComponentPrices.Add(Rec);
                     }
                 }
 

@@ -374,27 +374,27 @@ namespace LorraRex
                         nTables++;
                     }
                 }
-                typeTRS nerType;
+                typeTRS newTRS;
                 if (nTables == 2)
                 {
                     rd = cmd.ExecuteReader();
                     while (rd.Read())
                     {
-                        nerType = new typeTRS();
+                        newTRS = new typeTRS();
                         // The numeric columns are converted directly, so a null in any of them
                         // throws and the handler below runs.
-                        nerType.TRS_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("TRS_ID")));
-                        nerType.Line_No = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("LINE_NO")));
-                        nerType.MODEL_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("MODEL_ID")));
-                        nerType.Model_Ref = rd.GetValue(rd.GetOrdinal("MODEL_REF")).ToString().Trim();
-                        nerType.TRS_ok = Convert.ToBoolean(rd.GetValue(rd.GetOrdinal("TRS_OK")));
-                        nerType.TRS_Application_Ref = rd.GetValue(rd.GetOrdinal("TRS_APPLICATION_REF")).ToString().Trim();
-                        nerType.Configurator_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("CONFIGURATOR_ID")));
-                        nerType.Configurator_Subtype_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("CONFIGURATOR_SUBTYPE_ID")));
-                        nerType.TRS_Application_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("TRS_APPLICATION_ID")));
-                        nerType.AGENCY_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("AGENCY_ID")));
-                        nerType.AGENCY_Ref = rd.GetValue(rd.GetOrdinal("AGENCY_REF")).ToString().Trim();
-                        this.m_TRS_Data.Add(nerType);
+                        newTRS.TRS_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("TRS_ID")));
+                        newTRS.Line_No = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("LINE_NO")));
+                        newTRS.MODEL_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("MODEL_ID")));
+                        newTRS.Model_Ref = rd.GetValue(rd.GetOrdinal("MODEL_REF")).ToString().Trim();
+                        newTRS.TRS_ok = Convert.ToBoolean(rd.GetValue(rd.GetOrdinal("TRS_OK")));
+                        newTRS.TRS_Application_Ref = rd.GetValue(rd.GetOrdinal("TRS_APPLICATION_REF")).ToString().Trim();
+                        newTRS.Configurator_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("CONFIGURATOR_ID")));
+                        newTRS.Configurator_Subtype_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("CONFIGURATOR_SUBTYPE_ID")));
+                        newTRS.TRS_Application_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("TRS_APPLICATION_ID")));
+                        newTRS.AGENCY_ID = Convert.ToInt64(rd.GetValue(rd.GetOrdinal("AGENCY_ID")));
+                        newTRS.AGENCY_Ref = rd.GetValue(rd.GetOrdinal("AGENCY_REF")).ToString().Trim();
+                        this.m_TRS_Data.Add(newTRS);
                     }
                     if (!rd.IsClosed) { rd.Close(); }
                     cmd.Dispose();

@@ -75,11 +75,11 @@ namespace LorraRex
         #endregion
         #region ITP
         /// <summary>
-        /// Fills Dc with the warehouse settings of one ITP option. When no row matches, the reset
+        /// Fills ITPOption with the warehouse settings of one ITP option. When no row matches, the reset
         /// fields below stay empty, so the caller never sees values left over from a previous
         /// option.
         /// </summary>
-        public void GetITPValues(ref QSRC.typeITPOptions Dc, int iOptionId, int iITPId)
+        public void GetITPValues(ref QSRC.typeITPOptions ITPOption, int iOptionId, int iITPId)
         {
             try
             {
@@ -91,33 +91,33 @@ namespace LorraRex
                 OleDbCommand ojbitp = new OleDbCommand(szIitpOptionWH, m_vnxconn);
                 OleDbDataReader dritpWH = ojbitp.ExecuteReader();
 
-                Dc.sDoc = "";
-                Dc.sRec = "";
-                Dc.dPercent = "";
-                Dc.sORG1WH = "";
-                Dc.sORG2WH = "";
-                Dc.sORG3WH = "";
-                Dc.sCritria = "";
-                Dc.sRev = "";
-                Dc.sSamplePlan = "";
-                Dc.sIProcedure = "";
+                ITPOption.sDoc = "";
+                ITPOption.sRec = "";
+                ITPOption.dPercent = "";
+                ITPOption.sORG1WH = "";
+                ITPOption.sORG2WH = "";
+                ITPOption.sORG3WH = "";
+                ITPOption.sCritria = "";
+                ITPOption.sRev = "";
+                ITPOption.sSamplePlan = "";
+                ITPOption.sIProcedure = "";
 
                 while (dritpWH.Read())
                 {
-                    Dc.sDoc = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_TO_DOCUMENT")).ToString();
-                    Dc.sRec = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_TO_RECORD")).ToString();
-                    Dc.dPercent = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PERCENTAGE")).ToString();
-                    Dc.sORG1WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG1_WH")).ToString();
-                    Dc.sORG2WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG2_WH")).ToString();
-                    Dc.sORG3WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG3_WH")).ToString();
+                    ITPOption.sDoc = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_TO_DOCUMENT")).ToString();
+                    ITPOption.sRec = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_TO_RECORD")).ToString();
+                    ITPOption.dPercent = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PERCENTAGE")).ToString();
+                    ITPOption.sORG1WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG1_WH")).ToString();
+                    ITPOption.sORG2WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG2_WH")).ToString();
+                    ITPOption.sORG3WH = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_ORG3_WH")).ToString();
                     // Outside factory mode, the acceptance criteria are taken as stored.
                     if (m_bFactory == false)
                     {
-                        Dc.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString();
+                        ITPOption.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString();
                     }
-                    Dc.sRev = dritpWH.GetValue(dritpWH.GetOrdinal("REVISION")).ToString();
-                    Dc.sSamplePlan = dritpWH.GetValue(dritpWH.GetOrdinal("SAMPLING_PLAN")).ToString();
-                    Dc.sIProcedure = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString();
+                    ITPOption.sRev = dritpWH.GetValue(dritpWH.GetOrdinal("REVISION")).ToString();
+                    ITPOption.sSamplePlan = dritpWH.GetValue(dritpWH.GetOrdinal("SAMPLING_PLAN")).ToString();
+                    ITPOption.sIProcedure = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString();
                     // In factory mode the criteria text is built from the procedure, followed by
                     // the criteria in brackets. For example, procedure "P1" with criteria "C"
                     // gives "P1[C]". A procedure of "", "None" or "-" is left out, so criteria "C"
@@ -126,13 +126,13 @@ namespace LorraRex
                     {
                         if (dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString() != "" && dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString() != "None" && dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString() != "-")
                         {
-                            Dc.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString();
+                            ITPOption.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ITP_PROCEDURE")).ToString();
                         }
                         if (dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString() != "")
                         {
                             // This appends to whatever sCritria already holds, so it relies on the
                             // reset before the loop to start from the procedure or from empty.
-                            Dc.sCritria = Dc.sCritria + "[" + dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString() + "]";
+                            ITPOption.sCritria = ITPOption.sCritria + "[" + dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString() + "]";
                         }
 
                     }
@@ -140,7 +140,7 @@ namespace LorraRex
                     {
                         if (dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString() != "")
                         {
-                            Dc.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString();
+                            ITPOption.sCritria = dritpWH.GetValue(dritpWH.GetOrdinal("ACCEPT_CRITERIA")).ToString();
                         }
 
                     }
@@ -706,7 +706,7 @@ namespace LorraRex
         {
             // Holds c0 through c5 in order of power, so the index equals the exponent used below.
             ArrayList pFitParm=new ArrayList(6);
-            double szPCT = 0;
+            double dblPCT = 0;
             
             try
             {
@@ -762,7 +762,7 @@ namespace LorraRex
                     }
                 }
                     // Scales the fitted fraction to a percent.
-                    szPCT = (dblPVal * 100);
+                    dblPCT = (dblPVal * 100);
             }
             catch (Exception e)
             {
@@ -776,7 +776,7 @@ namespace LorraRex
                     System.Environment.Exit(7);
                 }
             }
-            return szPCT;
+            return dblPCT;
         }
         #endregion
         #region Components

@@ -207,7 +207,7 @@ namespace LorraRex
 		}
 		public double GetParmRevValuef(string parmname, int revision)
 		{
-			double szValue = 0;
+			double dblValue = 0;
 			for (int i = 0; i < m_CO_Revision.Count; i++)
 			{
 				typeCOREV cor = (typeCOREV)m_CO_Revision[i];
@@ -219,16 +219,16 @@ namespace LorraRex
 					}
 					else
 					{
-						szValue = cor.deci1;
+						dblValue = cor.deci1;
 						break;
 					}
 				}
 				else
 				{
-					szValue = 0;
+					dblValue = 0;
 				}
 			}
-			return szValue;
+			return dblValue;
 		}
 
 		public string GetParmValue(string parmname)

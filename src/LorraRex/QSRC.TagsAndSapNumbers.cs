@@ -34,18 +34,18 @@ namespace LorraRex
 				}
 				myCommand.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				// In app mode 0 the error is handed to the interactive handler and the method goes
 				// on with its default result. In any other mode the error is logged and the
 				// process exits with code 7. This pattern repeats in every method below.
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"isAccessoryItem","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"isAccessoryItem","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"isAccessoryItem","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"isAccessoryItem","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -83,15 +83,15 @@ namespace LorraRex
 				}
 				myCommand.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"isGuidedSell","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"isGuidedSell","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"isGuidedSell","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"isGuidedSell","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -238,15 +238,15 @@ namespace LorraRex
 				myCommand.Dispose();
 
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getNoteAppliedFor","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getNoteAppliedFor","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getNoteAppliedFor","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getNoteAppliedFor","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -421,15 +421,15 @@ namespace LorraRex
 		 		myCommand.Dispose();
 
 		 	}
-		 	catch(Exception generatedExceptionName)
+		 	catch(Exception ex)
 		 	{
 		 		if(iAppMode == 0)
 		 		{
-		 			ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getPaintNoteAppliedFor","QSRC");
+		 			ExceptionHandler.HandleException(iAppMode,ex,"getPaintNoteAppliedFor","QSRC");
 		 		}
 		 		else
 		 		{
-		 			ExceptionHandler.WriteLog(generatedExceptionName.Message,"getPaintNoteAppliedFor","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+		 			ExceptionHandler.WriteLog(ex.Message,"getPaintNoteAppliedFor","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 		 			System.Environment.Exit(7);
 		 		}
 		 	}
@@ -450,7 +450,7 @@ namespace LorraRex
 			OleDbConnection myConnection2  = new OleDbConnection();
 			try
 			{
-				myConnection2.ConnectionString = m_vnxconn.ConnectionString.ToString();
+				myConnection2.ConnectionString = m_vnxconn.ConnectionString;
 				myConnection2.Open();
 
 				sSQL = 	"SELECT SERIAL_NUM FROM TAG WHERE LINE_NO = " + int.Parse(sLine).ToString() + " ORDER BY VAL(TAG_NUM) " ;
@@ -475,15 +475,15 @@ namespace LorraRex
 				}
 				myConnection2.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getAdditionalTags","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getAdditionalTags","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -501,7 +501,7 @@ namespace LorraRex
 		 	int validation_id = 0 ;
 		 	string sSQL;
 		 	OleDbConnection myConnection2  = new OleDbConnection();
-		 	myConnection2.ConnectionString = m_vnxconn.ConnectionString.ToString();
+		 	myConnection2.ConnectionString = m_vnxconn.ConnectionString;
 		 	// This connection is opened before the try block, so an open failure is not caught by
 		 	// this method's handler.
 		 	myConnection2.Open();
@@ -611,15 +611,15 @@ namespace LorraRex
 		 		}
 		 	 
 		 	}
-		 	catch(Exception generatedExceptionName)
+		 	catch(Exception ex)
 		 	{
 		 		if(iAppMode == 0)
 		 		{
-		 			ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"get_nodestatusend","QSRC");
+		 			ExceptionHandler.HandleException(iAppMode,ex,"get_nodestatusend","QSRC");
 		 		}
 		 		else
 		 		{
-		 			ExceptionHandler.WriteLog(generatedExceptionName.Message.ToString(),"get_nodestatusend","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+		 			ExceptionHandler.WriteLog(ex.Message,"get_nodestatusend","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 		 			System.Environment.Exit(7);
 		 		}
 		 	}
@@ -646,7 +646,7 @@ namespace LorraRex
 		 	try
 		 	{
 				
-				myConnection2.ConnectionString = m_vnxconn.ConnectionString.ToString();
+				myConnection2.ConnectionString = m_vnxconn.ConnectionString;
 				myConnection2.Open();
 
 		 		sSQL = 	"SELECT CHAR1 FROM TAG WHERE LINE_NO = " + int.Parse(sLine).ToString() + " ORDER BY VAL(TAG_NUM) " ;
@@ -671,15 +671,15 @@ namespace LorraRex
 		 		}
 		 		myConnection2.Dispose();
 		 	}
-		 	catch(Exception generatedExceptionName)
+		 	catch(Exception ex)
 		 	{
 		 		if(iAppMode == 0)
 		 		{
-		 			ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getAdditionalTags","QSRC");
+		 			ExceptionHandler.HandleException(iAppMode,ex,"getAdditionalTags","QSRC");
 		 		}
 		 		else
 		 		{
-		 			ExceptionHandler.WriteLog(generatedExceptionName.Message,"getAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+		 			ExceptionHandler.WriteLog(ex.Message,"getAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 		 			System.Environment.Exit(7);
 		 		}
 			}
@@ -768,15 +768,15 @@ namespace LorraRex
 					
 				}
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getITPComments","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getITPComments","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getITPComments","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getITPComments","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -817,15 +817,15 @@ namespace LorraRex
 				}
 				myCommand.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getITPAcceptanceCriteria","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getITPAcceptanceCriteria","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getITPAcceptanceCriteria","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getITPAcceptanceCriteria","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -844,7 +844,7 @@ namespace LorraRex
 			 {
 				m_Tags_list.Clear();
 				OleDbConnection myConnection1  = new OleDbConnection();
-				myConnection1.ConnectionString = m_vnxconn.ConnectionString.ToString();
+				myConnection1.ConnectionString = m_vnxconn.ConnectionString;
 				myConnection1.Open();
 				string sSQL = 	"SELECT SERIAL_NUM FROM TAG WHERE LINE_NO = " + int.Parse(sLine).ToString() + " "  ;
 			 
@@ -869,15 +869,15 @@ namespace LorraRex
 				myCommand.Dispose();
 
 			 }
-			 catch(Exception generatedExceptionName)
+			 catch(Exception ex)
 			 {
 			 	if(iAppMode == 0)
 			 	{
-			 		ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getAllAdditionalTags","QSRC");
+			 		ExceptionHandler.HandleException(iAppMode,ex,"getAllAdditionalTags","QSRC");
 			 	}
 			 	else
 			 	{
-			 		ExceptionHandler.WriteLog(generatedExceptionName.Message,"getAllAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+			 		ExceptionHandler.WriteLog(ex.Message,"getAllAdditionalTags","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					 System.Environment.Exit(7);
 			 	}
 			 }
@@ -920,15 +920,15 @@ namespace LorraRex
 				myCommand.Dispose();
 
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getSecondryTagList","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getSecondryTagList","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getSecondryTagList","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getSecondryTagList","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -972,15 +972,15 @@ namespace LorraRex
 				myCommand.Dispose();
 
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getSecondrySerialNoList","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getSecondrySerialNoList","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getSecondrySerialNoList","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getSecondrySerialNoList","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -1021,15 +1021,15 @@ namespace LorraRex
 				}
 				myCommand.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getSAPLineno","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getSAPLineno","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getSAPLineno","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getSAPLineno","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}
@@ -1069,15 +1069,15 @@ namespace LorraRex
 				}
 				myCommand.Dispose();
 			}
-			catch(Exception generatedExceptionName)
+			catch(Exception ex)
 			{
 				if(iAppMode == 0)
 				{
-					ExceptionHandler.HandleException(iAppMode,generatedExceptionName,"getAllSAPLinenumbers","QSRC");
+					ExceptionHandler.HandleException(iAppMode,ex,"getAllSAPLinenumbers","QSRC");
 				}
 				else
 				{
-					ExceptionHandler.WriteLog(generatedExceptionName.Message,"getAllSAPLinenumbers","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
+					ExceptionHandler.WriteLog(ex.Message,"getAllSAPLinenumbers","QSRC",ref notifyIcon1,sVNXFile,sPrintStartTime);
 					System.Environment.Exit(7);
 				}
 			}

@@ -180,7 +180,7 @@ namespace LorraRex
 			m_mnssconn.ConnectionString = dbstrb.ConnectionString;
 			// m_mnssdbconn only receives the same connection string and is never opened here;
 			// queries against the shared database go through m_mnssconn.
-			m_mnssdbconn.ConnectionString = (string)m_mnssconn.ConnectionString;
+			m_mnssdbconn.ConnectionString = m_mnssconn.ConnectionString;
 			
 			try
 			{
@@ -212,7 +212,7 @@ namespace LorraRex
 			// The current file's path is kept so that it can be reopened if the new file turns out
 			// to have no CO record.
 			if(m_vnxconn.State == ConnectionState.Open)
-				szOldFile = m_vnxconn.DataSource.ToString();
+				szOldFile = m_vnxconn.DataSource;
 
 			// Close is called even when nothing is open. This lets the connection string be
 			// replaced, which is only allowed on a closed connection.
