@@ -195,7 +195,7 @@ namespace VSAPEdit
         private bool CheckUnique(DataColumn dc)
         {
             bool result = true;
-            Dictionary<object, int> isUnique = new Dictionary<object, int>();
+            Dictionary<object, int> valueCounts = new Dictionary<object, int>();
 
             //Aggregate Values
             foreach (DataRow dr in dc.Table.Rows)
@@ -203,23 +203,23 @@ namespace VSAPEdit
                 //If the column allows nulls, ignore them when checking for unique values.
                 if (dc.AllowDBNull && !dr[dc].Equals(DBNull.Value))
                 {
-                    if (isUnique.ContainsKey(dr[dc]))
+                    if (valueCounts.ContainsKey(dr[dc]))
                     {
                         //Mark duplicates
-                        isUnique[dr[dc]] = isUnique[dr[dc]] + 1;
+                        valueCounts[dr[dc]] = valueCounts[dr[dc]] + 1;
                     }
                     else
                     {
                         //Mark unique
-                        isUnique.Add(dr[dc], 1);
+                        valueCounts.Add(dr[dc], 1);
                     }
                 }
             }
 
             //Check for duplicates
-            for (int x = 0; x < isUnique.Count() && result != false; x++)
+            for (int x = 0; x < valueCounts.Count() && result != false; x++)
             {
-                if (isUnique.ElementAt(x).Value > 1)
+                if (valueCounts.ElementAt(x).Value > 1)
                 {
                     result = false;
                 }
@@ -295,7 +295,7 @@ namespace VSAPEdit
             finally
             {
                 // Unlike the FilePath setter, this adds no trailing space after the path.
-                conn.ConnectionString = @"Provider=Microsoft.JET.OLEDB.4.0; Data Source=" + filePath + ";"; ;
+                conn.ConnectionString = @"Provider=Microsoft.JET.OLEDB.4.0; Data Source=" + filePath + ";";
             }
             hasUnsavedSAPOrderNumber = false;
         }
@@ -314,10 +314,10 @@ namespace VSAPEdit
                     return;
                 }
                 int newLineValue = SAP_INITIAL_VALUE;
-                var objs = VnxLineNumbers.Select(x => x.ToString()).ToArray();
-                var objArr = string.Join(",", objs);
+                var lineTexts = VnxLineNumbers.Select(x => x.ToString()).ToArray();
+                var lineList = string.Join(",", lineTexts);
                 // Runs only if ReadSAPLineNumbers validated the lines and filled the table.
-                foreach (DataRow dr in sapLineNos.Select("LINE_NO in (" + objArr + ")"))
+                foreach (DataRow dr in sapLineNos.Select("LINE_NO in (" + lineList + ")"))
                 {
                     dr.SetField<int>(SAP_LINE_NUMBER_NAME, newLineValue);
                     newLineValue += SAP_LINE_INCREMENT;
@@ -355,37 +355,37 @@ namespace VSAPEdit
         {
             bool result = true;
             // With no line numbers given, checks every line that is not status 2.
-            var objArr = lineNos.Count() > 0 ? string.Join(",", lineNos.Select(x => x.ToString()).ToArray()) : string.Join(",", GetLines().Select(x => x.ToString()).ToArray());
-            string sqlCmd = "select LINE_NO, count(*) as TAG_COUNT from TAG where LINE_NO in (" + objArr +
+            var lineList = lineNos.Count() > 0 ? string.Join(",", lineNos.Select(x => x.ToString()).ToArray()) : string.Join(",", GetLines().Select(x => x.ToString()).ToArray());
+            string sqlCmd = "select LINE_NO, count(*) as TAG_COUNT from TAG where LINE_NO in (" + lineList +
             ") group by LINE_NO order by LINE_NO;";
-            DataTable first_dt = GetResult(sqlCmd);
-            sqlCmd = "select QTY from CO_LINE where CO_LINE.LINE_NO in (" + objArr + ") order by LINE_NO;";
-            DataTable second_dt = GetResult(sqlCmd);
+            DataTable tagCounts = GetResult(sqlCmd);
+            sqlCmd = "select QTY from CO_LINE where CO_LINE.LINE_NO in (" + lineList + ") order by LINE_NO;";
+            DataTable quantities = GetResult(sqlCmd);
             // Lines with tags are compared to quantities by position. This needs one tag group per
             // line in the same LINE_NO order.
-            if (first_dt.Rows.Count > 0)
+            if (tagCounts.Rows.Count > 0)
             {
-                if (first_dt.Rows.Count != second_dt.Rows.Count)
+                if (tagCounts.Rows.Count != quantities.Rows.Count)
                 {
                     System.Console.WriteLine("Tag Count and Line Number Count don't match.");
                     result = false;
                 }
                 else
                 {
-                    for (int i = 0; i < first_dt.Rows.Count && result != false; i++)
+                    for (int i = 0; i < tagCounts.Rows.Count && result != false; i++)
                     {
-                        var second = second_dt.Rows[i]["QTY"].ToString();
-                        var first = first_dt.Rows[i]["TAG_COUNT"].ToString();
+                        var qty = quantities.Rows[i]["QTY"].ToString();
+                        var tagCount = tagCounts.Rows[i]["TAG_COUNT"].ToString();
                         // Compares as text, so the count and the quantity must print the same way.
                         // For example, 3 and 3.0 do not match.
-                        result = result && string.Equals(first, second);
+                        result = result && string.Equals(tagCount, qty);
                     }
                 }
             }
             else
             {
                 // No tag rows at all fails validation. The message is built but never shown.
-                var lineError = "There is no tag information associated with the following lines numbers: " + Environment.NewLine + objArr;
+                var lineError = "There is no tag information associated with the following lines numbers: " + Environment.NewLine + lineList;
                 result = false;
             }
             return result;
@@ -442,7 +442,7 @@ namespace VSAPEdit
             // afterwards, even after a failure, so later calls still reach the file.
             try
             {
-                using (OleDbConnection cn = conn)
+                using (conn)
                 {
                     cmdSelect.Connection.Open();
                     using (IDataReader dr = cmdSelect.ExecuteReader())
