@@ -75,9 +75,9 @@ namespace LorraRex
         #endregion
         #region ITP
         /// <summary>
-        /// Fills ITPOption with the warehouse settings of one ITP option. When no row matches, the reset
-        /// fields below stay empty, so the caller never sees values left over from a previous
-        /// option.
+        /// Fills ITPOption with the warehouse settings of one ITP option. When no row matches, the
+        /// reset fields below stay empty, so the caller never sees values left over from a
+        /// previous option.
         /// </summary>
         public void GetITPValues(ref QSRC.typeITPOptions ITPOption, int iOptionId, int iITPId)
         {
